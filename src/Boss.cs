@@ -40,6 +40,19 @@ public class Boss : enemy
     protected int Hp_Limit_3;
 
     /// <summary>
+    /// Boss_mouse names the boss first in its spawn calls; each forwards to the helper below with
+    /// the same arguments.
+    /// </summary>
+    protected static class CreatAnyBase
+    {
+        public static void CreatAttackEffect(Boss boss, int array, float destroyDelay, Quaternion rotation) { boss.CreatAttackEffect(array, destroyDelay, rotation); }
+        public static void CreatAttackEffect(Boss boss, int array, float destroyDelay) { boss.CreatAttackEffect(array, destroyDelay); }
+        public static void CreatAttackEffect(Boss boss, int array, Vector3 _position, float destroyDelay) { boss.CreatAttackEffect(array, _position, destroyDelay); }
+        public static void CreatAttackArea(Boss boss, int array, float destroyDelay) { boss.CreatAttackArea(array, destroyDelay); }
+        public static void CreatAttackArea(Boss boss, int array, Vector3 _position, float destroyDelay) { boss.CreatAttackArea(array, _position, destroyDelay); }
+    }
+
+    /// <summary>
     /// All timed spawn helpers follow one pattern. If the prefab has a DestoryThis component, that
     /// component handles the delayed removal. Otherwise GetComponent returns null, the call throws,
     /// and the catch falls back to Unity's Destroy with the same delay.
@@ -57,9 +70,9 @@ public class Boss : enemy
         catch { Destroy(effect, (destroyDelay)); }
         return effect;
     }
-    protected void CreatAttackEffect(int array, float destroyDelay = 2f)
+    protected void CreatAttackEffect(int array, float destroyDelay = 2f, float angle = 0f)
     {
-        GameObject effect = Instantiate(attackEffect[array], transform.position, transform.rotation) as GameObject;
+        GameObject effect = Instantiate(attackEffect[array], transform.position, Quaternion.Euler(0f, 0f, transform.eulerAngles.z + angle)) as GameObject;
         try { effect.GetComponent<DestoryThis>().Destroy(destroyDelay); }
         catch { Destroy(effect, (destroyDelay)); }
     }
@@ -2208,7 +2221,7 @@ public class Boss : enemy
     {
         StartCoroutine(BigCrash(3f, ClockLotation.mid));
     }
-    public void BigCrash(ClockLotation clockLotation, float angle)
+    public void BigCrash(ClockLotation clockLotation, float angle = 0f)
     {
         StartCoroutine(BigCrash(3f, clockLotation, angle));
     }

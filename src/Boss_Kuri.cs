@@ -1024,7 +1024,7 @@ public class Boss_Kuri : Boss
     {
         this.damage = GetDamage(2);
         base.CreatAttackEffect(0, 15f, 0f);
-        base.CreatAttackAttack(0, 14.4f, 0f);
+        base.CreatAttackAttack(0, 14.4f);
     }
 
     public void X()
@@ -1048,7 +1048,7 @@ public class Boss_Kuri : Boss
         this.damage = GetDamage(1);
         yield return new WaitForSeconds(0.05f);
         this.animator.SetTrigger("cast");
-        base.CreatAttackAttack(1, 0.15f, 0f);
+        base.CreatAttackAttack(1, 0.15f);
         yield break;
     }
 
@@ -1066,7 +1066,7 @@ public class Boss_Kuri : Boss
         this.damage = GetDamage(5);
         yield return new WaitForSeconds(0.05f);
         this.animator.SetTrigger("cast");
-        base.CreatAttackAttack(2, 8f, 0f);
+        base.CreatAttackAttack(2, 8f);
         yield break;
     }
 
@@ -1329,7 +1329,7 @@ public class Boss_Kuri : Boss
         this.damage = GetDamage(4);
         base.CreatAttackEffect(2, 9f, 0f);
         yield return new WaitForSeconds(0.05f);
-        base.CreatAttackAttack(3, 8f, 0f);
+        base.CreatAttackAttack(3, 8f);
         this.animator.SetTrigger("cast");
         yield break;
     }
@@ -1347,7 +1347,7 @@ public class Boss_Kuri : Boss
         base.CreatAttackEffect(10, 16f, 0f);
         yield return new WaitForSeconds(0.05f);
         this.animator.SetTrigger("cast");
-        base.CreatAttackAttack(10, 15f, 0f);
+        base.CreatAttackAttack(10, 15f);
         yield break;
     }
 
@@ -1444,7 +1444,7 @@ public class Boss_Kuri : Boss
         this.damage = GetDamage(2);
         yield return new WaitForSeconds(0.05f);
         base.CreatAttackEffect(5, 6.5f, 0f);
-        base.CreatAttackAttack(12, 4.45f, 0f);
+        base.CreatAttackAttack(12, 4.45f);
         // An extra visual from the attackAttack array, destroyed after 4.5 s.
         UnityEngine.Object.Destroy(UnityEngine.Object.Instantiate<GameObject>(this.attackAttack[6], base.transform.position, base.transform.rotation), 4.5f);
         yield return new WaitForSeconds(castTime - 0.3f);
@@ -1467,7 +1467,7 @@ public class Boss_Kuri : Boss
         PlayWeapons(14);
         yield return new WaitForSeconds(0.05f);
         base.CreatAttackEffect(4, 6.5f, 0f);
-        base.CreatAttackAttack(5, 0.15f, 0f);
+        base.CreatAttackAttack(5, 0.15f);
         this.animator.SetTrigger("cast");
         base.CreatAttackEffect(14, 3f, 0f);
         yield break;
@@ -1531,7 +1531,7 @@ public class Boss_Kuri : Boss
         yield return new WaitForSeconds(0.05f);
         PlayWeapons(11);
         this.animator.SetTrigger("cast");
-        base.CreatAttackAttack(7, 0.15f, 0f);
+        base.CreatAttackAttack(7, 0.15f);
         base.CreatAttackEffect(6, 2f, 0f);
         yield break;
     }
@@ -1551,7 +1551,7 @@ public class Boss_Kuri : Boss
         yield return new WaitForSeconds(0.05f);
         PlayWeapons(11);
         this.animator.SetTrigger("cast");
-        base.CreatAttackAttack(8, 0.15f, 0f);
+        base.CreatAttackAttack(8, 0.15f);
         base.CreatAttackEffect(7, 2f, 0f);
         yield break;
     }
@@ -1571,7 +1571,7 @@ public class Boss_Kuri : Boss
         yield return new WaitForSeconds(0.05f);
         PlayWeapons(11);
         this.animator.SetTrigger("cast");
-        base.CreatAttackAttack(9, 0.15f, 0f);
+        base.CreatAttackAttack(9, 0.15f);
         base.CreatAttackEffect(8, 2f, 0f);
         yield break;
     }
@@ -1647,7 +1647,7 @@ public class Boss_Kuri : Boss
         yield return new WaitForSeconds(2.2f);
         this.animator.SetTrigger("cast");
         go.GetComponent<AudioSource>().Play();
-        base.CreatAttackAttack(arrayNumber, 0.1f, 0f);
+        base.CreatAttackAttack(arrayNumber, 0.1f);
         yield break;
     }
 }

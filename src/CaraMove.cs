@@ -125,7 +125,9 @@ public class CaraMove : MonoBehaviour
     public ControleType controleType = ControleType.key;
     public enum ControleType
     {
-        key,android
+        key,android,
+        // Other spellings: mobile needs the keyboard's exact -1/0/1 axes, arrow the joystick's.
+        PC = key, Android = android, mobile = key, arrow = android
     }
     
     public float checkFloat = 0;

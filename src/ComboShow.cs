@@ -1,5 +1,4 @@
 using UnityEngine;
-using static CardControle;
 using UnityEngine.UI;
 using DG.Tweening;
 

@@ -13,7 +13,7 @@ public class Egg : Boss
     public EggType eggType;
     public enum EggType { egg, potion, none }
     public OnOff open;
-    public enum OnOff { ON, OFF }//开关
+    public enum OnOff { ON, OFF, on = ON }//开关
     public float delayStart = 5f;
     public CircleCollider2D Collider2D;
     //主动怪控制升级版!

@@ -19,7 +19,10 @@ public class HPbar : MonoBehaviour
     public Slider redSlider;
 
     private ShanningHPbar shanning;
-    private Color[] colors;
+    private Color[] colors = new Color[8] { new Color(232f / 255f, 225f / 255f, 41f / 255f), new Color(154f / 255f, 203f / 255f, 23f / 255f),
+                                     new Color(95f / 255f, 158f / 255f, 160f / 255f), new Color(85f / 255f, 206f / 255f, 1f),
+                                      new Color(140f / 255f, 164f / 255f, 173f / 255f), new Color(124f / 255f, 58f / 255f, 159f / 255f),
+                                       new Color(126f / 255f, 123f / 255f, 166f / 255f), new Color(240f / 255f, 248f / 255f, 1)};
 
     //Boss
     [Header("Bosss")]
@@ -28,18 +31,11 @@ public class HPbar : MonoBehaviour
     private int _hp_counta = 1;
 
     /// <summary>
-    /// Sets up a regular health bar with six colour tiers. The colour table is built only once and
-    /// shared with RsetBossHpBar.
+    /// Sets up a regular health bar with six colour tiers. The colour table is the one field
+    /// shared with RsetBossHpBar, SetHPs and ChangeHP.
     /// </summary>
     public void ResetHp(int hp)
     {
-        if (colors == null)
-        {
-            colors = new Color[8] { new Color(232f / 255f, 225f / 255f, 41f / 255f), new Color(154f / 255f, 203f / 255f, 23f / 255f),
-                                     new Color(95f / 255f, 158f / 255f, 160f / 255f), new Color(85f / 255f, 206f / 255f, 1f),
-                                      new Color(140f / 255f, 164f / 255f, 173f / 255f), new Color(124f / 255f, 58f / 255f, 159f / 255f),
-                                       new Color(126f / 255f, 123f / 255f, 166f / 255f), new Color(240f / 255f, 248f / 255f, 1)};
-        }   
         _HP = hp;
         _HPnow = hp;
         Slider.maxValue = _HP;
@@ -70,10 +66,6 @@ public class HPbar : MonoBehaviour
     /// </summary>
     public void RsetBossHpBar(int hp,int infacthp)
     {
-        colors = new Color[8] { new Color(232f / 255f, 225f / 255f, 41f / 255f), new Color(154f / 255f, 203f / 255f, 23f / 255f),
-                                     new Color(95f / 255f, 158f / 255f, 160f / 255f), new Color(85f / 255f, 206f / 255f, 1f),
-                                      new Color(140f / 255f, 164f / 255f, 173f / 255f), new Color(124f / 255f, 58f / 255f, 159f / 255f),
-                                       new Color(126f / 255f, 123f / 255f, 166f / 255f), new Color(240f / 255f, 248f / 255f, 1)};
         _HP =_HPnow= hp;
         if (_HP > _hpLimit)
         {

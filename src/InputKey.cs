@@ -15,8 +15,8 @@ public class InputKey : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        // EnterUpdate runs every frame whatever KeepingUpdate holds. The coroutine only adds a
-        // one-shot wait.
+        // With KeepingUpdate, EnterUpdate presses on every Return; without it, only this one-shot
+        // wait presses, once.
         if(!KeepingUpdate)
             StartCoroutine(Enter());
     }
@@ -24,7 +24,8 @@ public class InputKey : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        EnterUpdate();
+        if (KeepingUpdate)
+            EnterUpdate();
 
     }
     /// <summary>

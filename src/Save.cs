@@ -514,7 +514,7 @@ public class Save : MonoBehaviour
             1570, 1670, 1800, 2000
             };
         //セーブするパスに入るためのやつ
-        states savestates = new states(exp, atk, crt, chd, blc, aag, HP);
+        states savestates = new states(exp, aag, atk, chd, crt, blc, HP);
         SaveDataPath("Savedate_states", savestates);
     }
 }

@@ -1,4 +1,5 @@
 using UnityEngine;
+using static CaraMove;
 
 public class Ski : MonoBehaviour
 {

@@ -2,6 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using static Boss;
+using Difficulty = enemy.difficulty;
 
 /// <summary>
 /// Boss attack that teleports in, aims by _target, then dashes or casts by difficulty and destroys

@@ -1,5 +1,6 @@
 using UnityEngine;
 using static TestControleListener;
+using static CaraMove;
 
 /// <summary>
 /// Tutorial checker: within the current stage (_lv) it lights a tip once the player uses the

@@ -67,7 +67,7 @@ public class attackEffect : MonoBehaviour
                 // This is cleared before the call, so a failed GotGauges still leaves this hitbox
                 // unable to charge again.
                 _ableComboplus=false;
-                CardsCharge.instance.GotGauges(_chargeAmout);
+                CardsCharge.instance.GotGauges(_chargeAmout, true);
             }
             catch
             {

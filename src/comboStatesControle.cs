@@ -96,8 +96,8 @@ public class comboStatesControle : MonoBehaviour
             b = Save.LoadDataPath_IntArray("Savedate_Evaluate");
         }catch
         {
-            // Writes a blank 16-entry rating list when none loads, then reads it back.
-            Save.SaveDataPath("Savedate_Evaluate", new int[16]);
+            // Writes a blank 36-entry rating list when none loads, then reads it back.
+            Save.SaveDataPath("Savedate_Evaluate", new int[36]);
             b = Save.LoadDataPath_IntArray("Savedate_Evaluate");
         }
 

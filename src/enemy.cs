@@ -402,7 +402,7 @@ public class enemy : MonoBehaviour
     /// Full damage entry point. hitbreak applies the tenths multiplier, dpscheck and DPSchecck both
     /// gate reporting to GameControle, and showNumber hides every floating number including heals.
     /// </summary>
-    public void BeHurt(int damage, bool ifcritical, bool hurtEffect = true, bool dpscheck = true, int damageplus = 0,
+    public void BeHurt(int damage, bool ifcritical = false, bool hurtEffect = true, bool dpscheck = true, int damageplus = 0,
         bool hitbreak= true, bool scDamage=true, bool showNumber=true)
     {
         if (!beProtected)
@@ -566,14 +566,20 @@ public class enemy : MonoBehaviour
 
 
     /// <summary>
-    /// Only the first call flips the flag; repeated kills have no further effect.
+    /// Only the first call flips the flag and fires the "Die" trigger that starts the death clip;
+    /// repeated kills have no further effect. An enemy without an Animator only keeps the flag.
     /// </summary>
     public void Die()
     {
         if (once_die == false)
         {
             once_die = true;
-
+            try
+            {
+                animator.SetTrigger("Die");
+            }
+            catch (Exception e)
+            { }
         }
     }
 
@@ -1327,6 +1333,10 @@ public class enemy : MonoBehaviour
         back_2 = 6,
         back_3 = 7,
         back_4 = 8,
+        // Other spellings used by the bosses, each naming the schedule its switch branch starts.
+        Normal = easy, Abnormal = hard, Unknown = test,
+        Back_0 = back_0, Back_1 = back_1, Back_2 = back_2, Back_3 = back_3, Back_4 = back_4,
+        Easy = easy, Hard = hard, Test = test, normal = hard, Extra = hard, Extra_1 = none,
     }
 
     public enum numberType

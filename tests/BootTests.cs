@@ -1,0 +1,28 @@
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class BootTests : World
+{
+    [Fact]
+    public void T1_FirstRunWritesSaveFilesAndSecondRunKeepsThem()
+    {
+        BootScene boot = new BootScene();
+        Host.Run(0.1f);
+        Assert.True(boot.Game.activeSelf);
+        foreach (string f in new[] { "Data/Savedate_cards.dll", "Data/Savedate_states.dll", "Save/Savedate_progress.sav", "Save/Savedate_Role.sav" })
+            Assert.True(File.Exists(Path.Combine(Data, f)), f);
+        var cards = (System.Collections.Generic.List<Card>)IOHelper.GetData(Data + "/Data/Savedate_cards.dll", typeof(System.Collections.Generic.List<Card>));
+        Assert.Equal("Flash", cards[5]._name);
+        Assert.Equal(2, cards[5]._cost);
+
+        var stamps = Directory.GetFiles(Data, "*.*", SearchOption.AllDirectories).ToDictionary(f => f, File.GetLastWriteTimeUtc);
+        System.Threading.Thread.Sleep(20);
+        Host.Reset();
+        boot = new BootScene();
+        Host.Run(0.1f);
+        Assert.True(boot.Game.activeSelf);
+        foreach (var s in stamps) Assert.Equal(s.Value, File.GetLastWriteTimeUtc(s.Key));
+    }
+}
