@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 using DG.Tweening;
 
@@ -14,13 +15,19 @@ public class Ghost : MonoBehaviour
         spriteRenderer = GetComponent<SpriteRenderer>();
     }
 
-    /// <summary>
-    /// The first tween shows it opaque at once, the second then fades it to nothing.
-    /// </summary>
     public void SetGhosts(Sprite sprite)
     {
         spriteRenderer.sprite = sprite;
+        StartCoroutine(fade());
+    }
+
+    /// <summary>
+    /// The sprite is shown opaque first; a frame later the fade-out starts from there.
+    /// </summary>
+    IEnumerator fade()
+    {
         spriteRenderer.DOFade(1f, 0f);
+        yield return null;
         spriteRenderer.DOFade(0f, duration);
     }
 }

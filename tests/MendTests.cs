@@ -1,0 +1,45 @@
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class MendTests : World
+{
+    [Fact]
+    public void B5_OneReturnPressClicksOnce()
+    {
+        int clicks = 0;
+        Host.Load(() =>
+        {
+            GameObject go = new GameObject("start");
+            go.AddComponent<Button>().onClick.AddListener(() => clicks++);
+            go.AddComponent<InputKey>();
+        });
+        Host.Run(0.1f);
+        Host.SetKey(KeyCode.Return, true);
+        Host.Run(0.1f);
+        Host.SetKey(KeyCode.Return, false);
+        Host.Run(0.1f);
+        Host.SetKey(KeyCode.Return, true);
+        Host.Step();
+        Assert.Equal(1, clicks);
+    }
+
+    [Fact]
+    public void B6_ComboPageFirstThenClearingALateStageKeepsItsRating()
+    {
+        new GameObject("Save").AddComponent<Save>().Do();
+        Host.Load(() =>
+        {
+            comboStatesControle page = new GameObject("combos").AddComponent<comboStatesControle>();
+            GameObject[] Row() => Enumerable.Range(0, 15).Select(i => new GameObject("b" + i)).ToArray();
+            page.buttons = Row(); page.spriteRenderers = Row(); page.buttonsVisible = Row();
+            page.text = new GameObject("points").AddComponent<Text>();
+        });
+        ChapterControle._clear_chapter_0_0 = null;
+        ChapterControle.ClearStage(ChapterControle.Chapter.chapter_0_1, 7, 3);
+        int[] ratings = Save.LoadDataPath_IntArray("Savedate_Evaluate");
+        Assert.Equal(36, ratings.Length);
+        Assert.Equal(3, ratings[17]);
+    }
+}
