@@ -17,17 +17,20 @@ public class Ghost : MonoBehaviour
 
     public void SetGhosts(Sprite sprite)
     {
+        StopAllCoroutines();
         spriteRenderer.sprite = sprite;
         StartCoroutine(fade());
     }
 
     /// <summary>
-    /// The sprite is shown opaque first; a frame later the fade-out starts from there.
+    /// Once faded out, the sprite is taken away and the renderer made opaque again, so the next
+    /// ghost starts fully shown.
     /// </summary>
     IEnumerator fade()
     {
-        spriteRenderer.DOFade(1f, 0f);
-        yield return null;
         spriteRenderer.DOFade(0f, duration);
+        yield return new WaitForSeconds(duration);
+        spriteRenderer.sprite = null;
+        spriteRenderer.DOFade(1f, 0f);
     }
 }
