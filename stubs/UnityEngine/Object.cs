@@ -17,7 +17,7 @@ namespace UnityEngine
         internal string _name = "";
         internal bool _destroyed;
 
-        public string name { get { Check(); return _name; } set { Check(); _name = value; } }
+        public string name { get { Check(); return this is Component c ? c._go._name : _name; } set { Check(); if (this is Component c) c._go._name = value; else _name = value; } }
 
         internal void Check()
         {
