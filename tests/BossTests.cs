@@ -1,0 +1,269 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class BossTests : World
+{
+    class Tol : System.Collections.Generic.IEqualityComparer<float>
+    {
+        public bool Equals(float a, float b) { return System.Math.Abs(a - b) < 0.06f; }
+        public int GetHashCode(float f) { return 0; }
+    }
+
+    static void Clocks(System.Collections.Generic.List<(float time, string label)> seen, string[] labels, float[] times)
+    {
+        Assert.Equal(labels, seen.Select(c => c.label));
+        Assert.Equal(times, seen.Select(c => c.time), new Tol());
+    }
+
+    static GameObject[] Points(string name, params float[] xy)
+    {
+        return Enumerable.Range(0, xy.Length / 2).Select(i => Arena.Go(name + i, new Vector3(xy[2 * i], xy[2 * i + 1], 0))).ToArray();
+    }
+
+    [Fact]
+    public void B1_ShanpEasyScheduleAndPhaseChange()
+    {
+        Boss boss = Arena.Build<Boss>(enemy.difficulty.easy);
+        Clocks(Arena.Watch(boss, 13f), new[] { "Jump", "Crash", "Crash", "Swish" }, new[] { 0f, 5f, 7.5f, 10f });
+        Host.Run(0.06f);
+        Assert.Single(Arena.Clones("attackAttack1"));
+        boss.InfactHP = 800;
+        Clocks(Arena.Watch(boss, 6.5f), new[] { "Jump", "Reject" }, new[] { 13.5f, 19f });
+        Assert.Equal("", string.Join("\n", Arena.Errors()));
+    }
+
+    [Fact]
+    public void ShanpKeepsItsPhaseAboveTheLimitAndNoneStartsNothing()
+    {
+        Boss boss = Arena.Build<Boss>(enemy.difficulty.easy);
+        Host.Run(12f);
+        boss.InfactHP = 900;
+        Assert.Equal("Crash", Arena.Watch(boss, 2.5f).Single().label);
+        Host.Reset();
+        boss = Arena.Build<Boss>(enemy.difficulty.none);
+        Assert.Empty(Arena.Watch(boss, 5f));
+    }
+
+    static Boss_Dog Dog(enemy.difficulty difficulty)
+    {
+        return Arena.Build<Boss_Dog>(difficulty, 1000, d =>
+        {
+            d._corner = Points("corner", -4, 4, 4, 4, -4, -4, 4, -4, 0, -5, 0, 0);
+            d._timelines = Arena.Prefabs("timeline", 25);
+            d._timelines[0] = Arena.Go("timeline0", Vector3.zero);
+            d._timelines[0].SetActive(false);
+            d._timelines_p2 = Arena.Prefabs("p2_", 15);
+            d._timelines_p3 = Arena.Prefabs("p3_", 12);
+            d.attackArea[2].AddComponent<Follow>();
+        });
+    }
+
+    [Fact]
+    public void B2_DogTeleportsToMidAndShieldCountersOnce()
+    {
+        Boss_Dog dog = Dog(enemy.difficulty.easy);
+        Host.Run(4.2f);
+        Assert.Equal(dog._corner[5].transform.position, dog.transform.position);
+        Clocks(Arena.Watch(dog, 3.9f), new[] { "Defense" }, new[] { 6.5f });
+        dog.BeHurt(100);
+        Host.Step();
+        Assert.Single(Arena.Clones("attackAttack4"));
+        dog.BeHurt(100);
+        Host.Step();
+        Assert.Single(Arena.Clones("attackAttack4"));
+        Assert.Equal("", string.Join("\n", Arena.Errors()));
+    }
+
+    [Fact]
+    public void DogShieldIgnoresHitsOutsideItsWindow()
+    {
+        Boss_Dog dog = Dog(enemy.difficulty.none);
+        Host.Step();
+        dog.Shield();
+        Host.Run(1f);
+        dog.BeHurt(100);
+        Host.Run(1.3f);
+        dog.BeHurt(100);
+        Host.Step();
+        Assert.Empty(Arena.Clones("attackAttack4"));
+        Assert.Equal(800, dog.InfactHP);
+    }
+
+    [Fact]
+    public void B2_DogEasyMovesToItsSecondPhaseBelow95Percent()
+    {
+        Boss_Dog dog = Dog(enemy.difficulty.easy);
+        Host.Run(20f);
+        dog.InfactHP = 900;
+        Host.Run(5.4f);
+        Assert.False(dog._timelines[0].activeSelf);
+        Host.Run(0.2f);
+        Assert.True(dog._timelines[0].activeSelf);
+    }
+
+    static Boss_Kuri Kuri(enemy.difficulty difficulty)
+    {
+        return Arena.Build<Boss_Kuri>(difficulty, 1000, d =>
+        {
+            d.location_0 = Points("l0_", -3, 3, 3, 3, -3, -3, 3, -3);
+            d.location_1 = Points("l1_", -2, 2, 2, 2, -2, -2, 2, -2);
+            d.location_2 = Points("l2_", -1, 1, 1, 1, -1, -1, 1, -1);
+            d.location_3 = Points("l3_", 0, 3, 3, 0, 0, -3, -3, 0);
+            d.location_4 = Points("l4_", 0, 2, 2, 0, 0, -2, -2, 0);
+            d.gameObject.AddComponent<MissileLaunch>()._prefab = Arena.Prefabs("missile", 1, p => p.AddComponent<attackEffect>())[0];
+        });
+    }
+
+    [Fact]
+    public void B3_KuriEasyOpensWithGearsAndBoomHitsAtItsPoint()
+    {
+        Boss_Kuri kuri = Kuri(enemy.difficulty.easy);
+        Clocks(Arena.Watch(kuri, 7.5f), new[] { "Gears" }, new[] { 5f });
+        Assert.Empty(Arena.Clones("missile0"));
+        Host.Run(0.1f);
+        Assert.Single(Arena.Clones("missile0"));
+        Vector3 p = new Vector3(2, -1, 0);
+        kuri.Boom(p, false, true);
+        Assert.Equal(p, Arena.Clones("attackArea15").Single().transform.position);
+        Host.Run(5.02f);
+        Assert.Empty(Arena.Clones("attackAttack4"));
+        Host.Run(0.06f);
+        Assert.Equal(p, Arena.Clones("attackAttack4").Single().transform.position);
+        Assert.Equal("", string.Join("\n", Arena.Errors()));
+    }
+
+    [Fact]
+    public void B3_KuriAcidFogHitboxLivesItsEightSeconds()
+    {
+        Boss_Kuri kuri = Kuri(enemy.difficulty.easy);
+        float t = 0;
+        while (t == 0) t = Arena.Watch(kuri, 0.02f).Where(c => c.label == "AcidFog").Select(c => c.time).FirstOrDefault();
+        Host.Run(3.1f);
+        Assert.Single(Arena.Clones("attackAttack3"));
+        Host.Run(7.9f);
+        Assert.Single(Arena.Clones("attackAttack3"));
+        Host.Run(0.2f);
+        Assert.Empty(Arena.Clones("attackAttack3"));
+    }
+
+    static Boss_discus Discus(enemy.difficulty difficulty)
+    {
+        return Arena.Build<Boss_discus>(difficulty, 1000, d =>
+        {
+            d._locations = Points("loc", -3, 3, -1, 3, 1, 3, 3, 3, -3, 1, 3, 1, -3, -1, 3, -1, -3, -3, -1, -3, 1, -3, 3, -3);
+            d._directionControler = Points("dir", 0, 4, 4, 0, 0, -4, -4, 0, 0, 0);
+            d._timeLines = Points("line", 0, 0, 0, 0);
+        });
+    }
+
+    [Fact]
+    public void B4_DiscusCopyPassesItsHpLossToTheMainBody()
+    {
+        Boss_discus copy = null;
+        Boss_discus main = Discus(enemy.difficulty.Abnormal);
+        Host.Load(() =>
+        {
+            copy = Arena.NewBoss<Boss_discus>(enemy.difficulty.Back_0, 1000);
+            copy._locations = main._locations;
+            copy._partner_2 = main.gameObject;
+            main._partner = copy.gameObject;
+        });
+        Host.Step();
+        copy.StartTimeLine();
+        copy.BeHurt(60);
+        Host.Run(0.02f * 24);
+        Assert.Equal(1000, main.InfactHP);
+        Host.Step();
+        Assert.Equal(940, main.InfactHP);
+        Assert.Equal("SquareS", Arena.Watch(main, 3.5f).Last().label);
+    }
+
+    [Fact]
+    public void B4_DiscusHardMovesToHard0Below95Percent()
+    {
+        Boss_discus discus = Discus(enemy.difficulty.Abnormal);
+        Host.Run(30f);
+        discus.InfactHP = 940;
+        Clocks(Arena.Watch(discus, 9f), new[] { "Jump", "SquareS" }, new[] { 33.5f, 38f });
+    }
+
+    static Boss_mouse Mouse(enemy.difficulty difficulty)
+    {
+        return Arena.Build<Boss_mouse>(difficulty, 1000, d =>
+        {
+            d.fowardBalls = Arena.Prefabs("ball", 20);
+            d.fowardBalls_area = Arena.Prefabs("ballArea", 20);
+            d.lockingBalls = Arena.Prefabs("locking", 3);
+            d.trangels = Arena.Prefabs("trangle", 10);
+            d.trangels_areas = Arena.Prefabs("trangleArea", 10);
+            d.lockOn[1].AddComponent<Follow>();
+        }, true);
+    }
+
+    [Fact]
+    public void B5_MouseBurrowsToItsSafePoint()
+    {
+        Boss_mouse mouse = Mouse(enemy.difficulty.none);
+        Host.Step();
+        CaraMove.instance._targetEnemyGameObject = mouse.gameObject;
+        mouse.Disapair();
+        Host.Run(2.98f);
+        Assert.True(mouse.GetComponent<CircleCollider2D>().enabled);
+        Host.Run(0.04f);
+        Assert.False(mouse.GetComponent<CircleCollider2D>().enabled);
+        Assert.Equal(GameObject.Find("DOWN").transform.position, mouse.transform.position);
+        Assert.Null(CaraMove.instance._targetEnemyGameObject);
+        mouse.BreakOut(2);
+        mouse.Foward(5);
+        Host.Run(5f);
+        Assert.Empty(Arena.Clones("lockOn1").Concat(Arena.Clones("ball0")).Concat(Arena.Clones("attackArea0")));
+        Assert.Equal("", string.Join("\n", Arena.Errors()));
+    }
+
+    [Fact]
+    public void B5_MouseHardMovesToHard0Below90Percent()
+    {
+        Boss_mouse mouse = Mouse(enemy.difficulty.hard);
+        Host.Step();
+        mouse.InfactHP = 850;
+        Assert.Equal(new[] { "Muddy" }, Arena.Watch(mouse, 43f).Select(c => c.label));
+    }
+
+    static Boss_plane Plane()
+    {
+        return Arena.Build<Boss_plane>(enemy.difficulty.easy, 1000, d =>
+        {
+            d.Center = Arena.Go("Center", Vector3.zero);
+            Arena.Go("wing", Vector3.zero, d.Center.transform);
+            d.propeller = Arena.Go("propeller", Vector3.zero);
+            d.source = d.GetComponent<AudioSource>();
+            d.clip = new AudioClip();
+            d.damageplusBar = Arena.Go("damageplusBar", Vector3.zero);
+            d.attackArea[2].AddComponent<TurnAround1>();
+            d.attackArea[3].AddComponent<TurnAround1>();
+        }, true);
+    }
+
+    [Fact]
+    public void B6_PlaneLocksTheCornersThenReturnsToCentre()
+    {
+        Boss_plane plane = Plane();
+        Host.Run(4.04f);
+        Assert.Equal(new[] { "(-3.00, -3.00, 0.00)", "(-3.00, 3.00, 0.00)", "(3.00, -3.00, 0.00)", "(3.00, 3.00, 0.00)" },
+            Arena.Clones("attackArea0").Select(a => a.transform.position.ToString()).OrderBy(s => s));
+        Host.Run(5.1f);
+        Assert.Equal(GameObject.Find("Back_16").transform.position, plane.transform.position);
+    }
+
+    [Fact]
+    public void B6_PlaneMovesToP2Below90Percent()
+    {
+        Boss_plane plane = Plane();
+        Host.Step();
+        plane.InfactHP = 850;
+        Host.Run(30f);
+        Assert.Equal(new[] { "Beams" }, Arena.Watch(plane, 9f).Select(c => c.label));
+        Assert.Equal("", string.Join("\n", Arena.Errors()));
+    }
+}
