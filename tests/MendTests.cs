@@ -43,3 +43,42 @@ public class MendTests : World
         Assert.Equal(3, ratings[17]);
     }
 }
+
+public class HeroMendTests : World
+{
+    [Fact]
+    public void B2_StatsPanelTablesGiveALevelZeroHeroItsBaseDamageAndSixCritPointsWake()
+    {
+        TitleScenes.FirstRun();
+        statesControle panel = TitleScenes.Stats();
+        int[] levelZero = TitleScenes.Read("Savedate_StatesForGame");
+        panel.TextGetExp(100000);
+        for (int i = 0; i < 6; i++) panel.gameObjects[1].GetComponent<statesExpress>().Add();
+        int[] sixCrit = TitleScenes.Read("Savedate_StatesForGame");
+
+        Host.Reset();
+        HeroRig rig = new HeroRig(levelZero);
+        Host.Run(0.2f);
+        Assert.InRange(rig.Move.FloatDamage(100), 84, 200);
+
+        Host.Reset();
+        rig = new HeroRig(sixCrit);
+        Host.Run(0.2f);
+        Assert.Equal(2000, rig.Move.InfactHP);
+        Assert.DoesNotContain(Debug.Messages, m => m.Contains("Exception"));
+    }
+
+    [Fact]
+    public void B4_AHitOnTheHeroMovesItsHpBar()
+    {
+        HeroRig rig = new HeroRig();
+        Host.Run(1.5f);
+        rig.Move.beProtected = false;
+        Slider bar = rig.Hero.GetComponentInChildren<HPbar>().GetComponent<Slider>();
+        float before = bar.value;
+        HeroRig.EnemyHit(rig.Hero.transform.position, 100);
+        Host.Run(0.5f);
+        Assert.Equal(550, rig.Move.InfactHP);
+        Assert.True(bar.value < before);
+    }
+}
