@@ -19,6 +19,9 @@ namespace UnityEngine
         public float radius { get { Check(); return _radius; } set { Check(); _radius = value; } }
     }
 
+    // A body: colliders on it and on children without a body of their own belong to it and never meet each other.
+    public sealed class Rigidbody2D : Component { }
+
     public sealed class BoxCollider2D : Collider2D
     {
         Vector2 _size = new Vector2(1f, 1f);
@@ -106,12 +109,13 @@ namespace UnityEngine
         {
             List<Collider2D> cols = Colliders();
             List<Shape> shapes = cols.Select(Of).ToList();
+            List<Component> bodies = cols.Select(c => (Component)c.GetComponentInParent<Rigidbody2D>() ?? c).ToList();
             HashSet<(Collider2D, Collider2D)> now = new HashSet<(Collider2D, Collider2D)>();
             for (int i = 0; i < cols.Count; i++)
                 for (int j = i + 1; j < cols.Count; j++)
                 {
                     Collider2D a = cols[i], b = cols[j];
-                    if ((a.isTrigger || b.isTrigger) && a._go != b._go && Overlap(shapes[i], shapes[j]))
+                    if ((a.isTrigger || b.isTrigger) && a._go != b._go && bodies[i] != bodies[j] && Overlap(shapes[i], shapes[j]))
                         now.Add(a._id < b._id ? (a, b) : (b, a));
                 }
             HashSet<(Collider2D, Collider2D)> before = _pairs;
