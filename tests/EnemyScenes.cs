@@ -73,17 +73,7 @@ public static class EnemyScenes
             Pool("BeHurtEffect_tansf", NumberPool.Type.Effects, spark, 4, null, NumberPool.instan.BeHurtEffect_transf);
             Pool("beProtectedBeHurtEffect", NumberPool.Type.Effects, spark, 4, null, NumberPool.instan.beProtectedBeHurtEffect);
         }
-        GameObject sound = Prefab("sound", typeof(AudioSource));
-        Transform audio = Go("Audio").transform;
-        foreach (string n in new[] { "FootSteps", "Weapons", "Behurt", "Behurt_Punch", "Weapons_boss", "Weapons_crew" })
-        {
-            NumberPool c = Pool(n, NumberPool.Type.Effects, sound, 2, audio);
-            c.gameObject.AddComponent<AudioSource>();
-            c.gameObject.AddComponent<audioControle>().behurtClips = new[] { new AudioClip() };
-        }
-        Transform balls = Go("BallPoll", 0, 0, audio).transform;
-        Pool("attack", NumberPool.Type.Effects, sound, 2, balls);
-        Pool("steps", NumberPool.Type.Effects, sound, 2, balls);
+        PlayStage.AudioChannels();
     }
 
     public static GameObject HpBarPrefab()

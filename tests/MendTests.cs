@@ -82,3 +82,33 @@ public class HeroMendTests : World
         Assert.True(bar.value < before);
     }
 }
+
+public class EnemyMendTests : World
+{
+    [Fact]
+    public void B1_APlayerHitOnACrewCountsTheComboAndCardCooldowns()
+    {
+        Crew crew = EnemyScenes.Loaded(() => EnemyScenes.CrewAt(3, 0), true);
+        attackEffect slash = EnemyScenes.Hitbox<attackEffect>("slash", "Damage_Player");
+        slash._chargeAmout = 5;
+        Host.Run(0.2f);
+        CardsCharge charge = EnemyScenes.Rig.Charge;
+        int before = charge._gauges_Infacts[0];
+        Object.Instantiate(slash.gameObject, crew.transform.position, Quaternion.identity);
+        Host.Step();
+        Assert.Equal(before - 5, charge._gauges_Infacts[0]);
+        Assert.Equal(1, charge._combos);
+    }
+
+    [Fact]
+    public void B3_AKillingBlowStartsTheDeathClipAndNeedsNoAnimator()
+    {
+        RustyBox[] boxes = EnemyScenes.Loaded(() => new[] { EnemyScenes.Enemy<RustyBox>("Crew", 100), EnemyScenes.Enemy<RustyBox>("Crew", 100, 5) });
+        Object.Destroy(boxes[1].GetComponent<Animator>());
+        Host.Step();
+        boxes[1].animator = null;
+        foreach (RustyBox box in boxes) box.BeHurt(500, false, false, false);
+        Assert.True(boxes[0].animator.IsTriggerSet("Die"));
+        Assert.Equal(0, boxes[1].InfactHP);
+    }
+}
