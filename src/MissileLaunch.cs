@@ -147,7 +147,7 @@ public class MissileLaunch : MonoBehaviour
     public void AutoFire(GameObject target)
     {
         TurnAround(target);
-        CreatMissile(180);
+        CreatMissile(180f);
         GetComponent<DestoryThis>().Destroy();
     }
 
@@ -155,7 +155,7 @@ public class MissileLaunch : MonoBehaviour
     private void AutoFire()
     {
         TurnAround(TargetObj);
-        CreatMissile(180);
+        CreatMissile(180f);
     }
 
     void CreatAutoFire()
