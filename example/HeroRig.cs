@@ -49,6 +49,7 @@ public class HeroRig
         Buffs = BuffCanvas("CanvasBuffs", canvas);
         Debuffs = BuffCanvas("CanvasBuffs_1", canvas);
         Permanent = BuffCanvas("CanvasDeBuffs", canvas);
+        Permanent.icon.GetComponent<BuffControle>().DestroyThis = false;
         BuffCanvas("CanvasBuffs_Boss", canvas);
         BuildCards(canvas);
         BuildCharge(canvas);
@@ -93,6 +94,8 @@ public class HeroRig
         Move.uniqueArea = Many(5, i => Hitbox("unique" + i));
         Move.cardsArea = Many(18, i => Hitbox("card" + i));
         Move.cardsArea[8] = Effect("regen", typeof(damageing));
+        Move.cardsArea[8].tag = "Heal_Player";
+        Move.cardsArea[8].GetComponent<damageing>().CD = 1f;
         Move.RoleArea = Many(2, i => Hitbox("role" + i));
         Move.iceFireAttack = Many(15, i => Hitbox("iceFire" + i));
         Move.iceFireEffect = Many(8, i => Effect("iceFireEffect" + i));
@@ -101,6 +104,11 @@ public class HeroRig
         Move._transform_Attack = Many(12, i => Hitbox("transformAttack" + i));
         Move.attackEffect = Many(22, i => Effect("effect" + i));
         Move.attackEffect[18] = Effect("butterfly", typeof(MissileLaunch), typeof(DestoryThis));
+        Move.attackEffect[18].GetComponent<DestoryThis>().destoryDelay = 3f;
+        MissileLaunch butterfly = Move.attackEffect[18].GetComponent<MissileLaunch>();
+        butterfly._prefabs = new[] { Effect("butterflySearch", typeof(SearchEnemy_butterfly)) };
+        butterfly._prefabs[0].AddComponent<CircleCollider2D>().isTrigger = true;
+        butterfly._prefab = Hitbox("butterflyShot");
         Move.attackEffect[20] = Effect("chainLightning", typeof(ChainLightning));
         Move.attackEffect[21] = Hitbox("acceptive");
         Move.audios = Many(2, i => Effect("audio" + i, typeof(AudioSource)));

@@ -1,4 +1,4 @@
-// Scene helpers for the hero tests H10..H18: a ready hero rig, taps, clone lookups and the small scene parts those jobs add.
+// Scene helpers for the hero tests H10..H18: a ready hero rig and the small scene parts those jobs add.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -8,23 +8,9 @@ public static class HeroScenes
     public static HeroRig Ready(int[] states = null, int[] talents = null, int[] hand = null, int[] options = null)
     {
         HeroRig rig = new HeroRig(states, talents, hand, options);
-        rig.Permanent.icon.GetComponent<BuffControle>().DestroyThis = false;
-        rig.Move.cardsArea[8].tag = "Heal_Player";
-        rig.Move.cardsArea[8].GetComponent<damageing>().CD = 1f;
         Host.Run(0.2f);
         return rig;
     }
-
-    public static void Tap(string axis, float seconds = 0.04f)
-    {
-        Host.SetAxis(axis, 1f);
-        Host.Run(seconds);
-        Host.SetAxis(axis, 0f);
-    }
-
-    public static void Hold(string axis, float seconds) { Tap(axis, seconds); }
-
-    public static GameObject[] Clones(string name) { return Host.Objects.Where(o => o.name == name + "(Clone)").ToArray(); }
 
     public static GameObject Put(string name, Vector3 at, string tag = "Untagged", int layer = 0)
     {
@@ -37,18 +23,6 @@ public static class HeroScenes
     public static string[] Icons(BuffsControle canvas) { return canvas.GetComponentsInChildren<BuffControle>().Select(b => b.name).ToArray(); }
 
     public static int[] Hand(params int[] cards) { return cards.Concat(Enumerable.Repeat(99, 16 - cards.Length)).ToArray(); }
-
-    // The butterfly as the scene has it: it lives a few seconds and carries its own search trigger.
-    public static void Butterflies(HeroRig rig)
-    {
-        GameObject bf = rig.Move.attackEffect[18];
-        bf.GetComponent<DestoryThis>().destoryDelay = 3f;
-        GameObject search = HeroRig.Effect("butterflySearch", typeof(SearchEnemy_butterfly));
-        search.AddComponent<CircleCollider2D>().isTrigger = true;
-        MissileLaunch ml = bf.GetComponent<MissileLaunch>();
-        ml._prefabs = new[] { search };
-        ml._prefab = HeroRig.Hitbox("butterflyShot");
-    }
 
     // An InputTest board (rows of key labels); on a prefab it wakes when copied.
     public static InputTest Board(GameObject go, InputTest.Type type)

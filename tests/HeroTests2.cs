@@ -3,6 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 using static HeroScenes;
+using static HeroRig;
 
 public class HeroTests2 : World
 {
@@ -205,10 +206,9 @@ public class HeroTests2 : World
     public void H16_ButterfliesCappedAtThreeAndRingVolleyGrows()
     {
         HeroRig rig = Ready();
-        Butterflies(rig);
-        Hold("Fire3", 0.8f);
+        Tap("Fire3", 0.8f);
         Assert.Equal(3, Clones("butterfly").Length);
-        Hold("Fire3", 0.2f);
+        Tap("Fire3", 0.2f);
         Assert.Equal(3, Clones("butterfly").Length);
         Host.Run(0.3f);
         int[] counts = new int[3];
@@ -225,9 +225,8 @@ public class HeroTests2 : World
     public void H16_ButterfliesFireAtTargetAndFreeTheirSlots()
     {
         HeroRig rig = Ready();
-        Butterflies(rig);
         Put("crew", new Vector3(0.5f, 0f, 0f), "Crew");
-        Hold("Fire3", 0.6f);
+        Tap("Fire3", 0.6f);
         Host.Run(1f);
         Assert.Empty(Clones("butterfly"));
         Assert.Equal(3, Clones("butterflyShot").Length);
@@ -277,7 +276,7 @@ public class HeroTests2 : World
         rig.Move.LockInput_2(true);
         Tap("Fire1");
         Assert.DoesNotContain("start", rig.Animator.TriggerLog);
-        Hold("Horizontal", 0.2f);
+        Tap("Horizontal", 0.2f);
         Assert.Equal(0.9f, rig.Hero.transform.position.x, 2);
         rig.Move.HitStop();
         Assert.Equal(0f, rig.Animator.speed);
@@ -299,7 +298,7 @@ public class HeroTests2 : World
         Assert.Contains("start", rig.Animator.TriggerLog);
         Host.Run(1f);
         rig.Move.UnControle();
-        Hold("Horizontal", 0.5f);
+        Tap("Horizontal", 0.5f);
         Assert.Equal(0f, rig.Hero.transform.position.x);
     }
 }
