@@ -137,7 +137,7 @@ public static class BossRush
         return boss;
     }
 
-    // The crew arena: BossControle on its own object, the mouse (lead boss, hand-off by StopBossContreole boss4) and the dog.
+    // The crew arena on the real hero: BossControle on its own object, the mouse (lead boss, hand-off by StopBossContreole boss4) and the dog.
     public static BossControle Crew()
     {
         BossControle director = null;
@@ -147,10 +147,7 @@ public static class BossRush
             mouse.trangels_areas = Arena.Prefabs("trangelArea", 10);
             mouse.lockOn[1].AddComponent<Follow>();
             mouse.gameObject.AddComponent<StopBossContreole>()._Crew = StopBossContreole.boss_crew.boss4;
-            GameObject player = GameObject.Find("Player");
-            player.AddComponent<AudioSource>();
-            player.AddComponent<audioControler>();
-            Arena.Go("BeHurtEffect_tansf", new Vector3(0, -5, 0));
+            GameObject.Find("Player").AddComponent<audioControler>();
             director = Arena.Go("BossControle", Vector3.zero).AddComponent<BossControle>();
             director.mouse = mouse;
             director.dog = Member<Boss_Dog>(mouse, "Dog", new Vector3(6, 6, 0));
@@ -167,7 +164,7 @@ public static class BossRush
             rain.SetActive(false);
             director.particles = new[] { rain.AddComponent<ParticleSystem>() };
             director.lights = new[] { Arena.Go("light", Vector3.zero).AddComponent<Light>() };
-        });
+        }, true);
         return director;
     }
 }

@@ -177,6 +177,7 @@ public class BossRushTests : World
         Assert.Equal(33.98f, When(() => d.dog.transform.position == Vector3.zero, 20f));
         Assert.Equal(3, new[] { 2, 3, 4, 5 }.Sum(i => Arena.Clones("crewEffect" + i).Count));
         Assert.Single(Arena.Clones("crewEffect6"));
+        Assert.Empty(Arena.Errors());
     }
 
     [Fact]

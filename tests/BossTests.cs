@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -102,10 +103,11 @@ public class BossTests : World
         Assert.True(dog._timelines[0].activeSelf);
     }
 
-    static Boss_Kuri Kuri(enemy.difficulty difficulty)
+    static Boss_Kuri Kuri(enemy.difficulty difficulty, int[] timeLine0 = null)
     {
         return Arena.Build<Boss_Kuri>(difficulty, 1000, d =>
         {
+            if (timeLine0 != null) typeof(Boss_Kuri).GetField("timeLine_0", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(d, timeLine0);
             d.location_0 = Points("l0_", -3, 3, 3, 3, -3, -3, 3, -3);
             d.location_1 = Points("l1_", -2, 2, 2, 2, -2, -2, 2, -2);
             d.location_2 = Points("l2_", -1, 1, 1, 1, -1, -1, 1, -1);
@@ -118,7 +120,7 @@ public class BossTests : World
     [Fact]
     public void B3_KuriEasyOpensWithGearsAndBoomHitsAtItsPoint()
     {
-        Boss_Kuri kuri = Kuri(enemy.difficulty.easy);
+        Boss_Kuri kuri = Kuri(enemy.difficulty.easy, new[] { 7, 7, 7 });
         Clocks(Arena.Watch(kuri, 7.5f), new[] { "Gears" }, new[] { 5f });
         Assert.Empty(Arena.Clones("missile0"));
         Host.Run(0.1f);
@@ -130,6 +132,7 @@ public class BossTests : World
         Assert.Empty(Arena.Clones("attackAttack4"));
         Host.Run(0.06f);
         Assert.Equal(p, Arena.Clones("attackAttack4").Single().transform.position);
+        Assert.Empty(Arena.Watch(kuri, 8.5f));
         Assert.Equal("", string.Join("\n", Arena.Errors()));
     }
 
@@ -147,14 +150,51 @@ public class BossTests : World
         Assert.Empty(Arena.Clones("attackAttack3"));
     }
 
-    static Boss_discus Discus(enemy.difficulty difficulty)
+    static Boss_discus Discus(enemy.difficulty difficulty, System.Action<Boss_discus> more = null)
     {
         return Arena.Build<Boss_discus>(difficulty, 1000, d =>
         {
             d._locations = Points("loc", -3, 3, -1, 3, 1, 3, 3, 3, -3, 1, 3, 1, -3, -1, 3, -1, -3, -3, -1, -3, 1, -3, 3, -3);
             d._directionControler = Points("dir", 0, 4, 4, 0, 0, -4, -4, 0, 0, 0);
             d._timeLines = Points("line", 0, 0, 0, 0);
+            more?.Invoke(d);
         });
+    }
+
+    // Five lanes across (rows) or down (columns) the Back_16 board, the fifth one off the board.
+    static GameObject Lanes(string name, bool rows)
+    {
+        GameObject go = Arena.Go(name, Vector3.zero);
+        StartByCollider s = go.AddComponent<StartByCollider>();
+        s.startType = StartByCollider.StartType.ReportAnyThing;
+        s.BoxCollider2Ds = Enumerable.Range(0, 5).Select(i =>
+        {
+            BoxCollider2D lane = go.AddComponent<BoxCollider2D>();
+            lane.isTrigger = true;
+            lane.enabled = false;
+            lane.size = rows ? new Vector2(20, 2) : new Vector2(2, 20);
+            lane.offset = rows ? new Vector2(0, 3 - 2 * i) : new Vector2(2 * i - 3, 0);
+            return lane;
+        }).ToArray();
+        return go;
+    }
+
+    [Fact]
+    public void B4_DiscusEasyStartsNoDashFromAnAreaOffTheBoard()
+    {
+        Boss_discus discus = Discus(enemy.difficulty.Normal, d =>
+        {
+            d._timeLines = new[] { Lanes("rows", true), Lanes("cols", false) };
+            GameObject player = GameObject.Find("Player");
+            player.transform.position = new Vector3(5, -5, 0);
+            player.AddComponent<CircleCollider2D>().radius = 0.3f;
+        });
+        Host.Run(23.6f);
+        Assert.All(discus._timeLines, t => Assert.Equal(4, t.GetComponent<StartByCollider>()._area));
+        Vector3 at = discus.transform.position;
+        Host.Run(1.5f);
+        Assert.Equal(at, discus.transform.position);
+        Assert.Empty(Arena.Errors());
     }
 
     [Fact]

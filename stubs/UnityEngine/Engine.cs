@@ -85,6 +85,7 @@ namespace UnityEngine
         internal object _wait;
         internal int _frame;
         internal double _until;
+        internal long _seq;
         internal bool _done;
     }
 
@@ -102,6 +103,7 @@ namespace UnityEngine
         static readonly Dictionary<int, (string name, Action build)> _scenes = new Dictionary<int, (string, Action)>();
         static readonly Dictionary<(Type, string, Type), MethodInfo> _messages = new Dictionary<(Type, string, Type), MethodInfo>();
         static AsyncOperation _pendingLoad;
+        static long _yields;
         internal static Scene _active;
 
         public static int Frame { get; private set; }
@@ -261,7 +263,8 @@ namespace UnityEngine
         }
         static void Resume(Func<Coroutine, bool> ready)
         {
-            foreach (Coroutine c in _coroutines.ToList())
+            // Waits that fall due together resume in the order of their due time, then of their registration, as in Unity.
+            foreach (Coroutine c in _coroutines.OrderBy(c => c._until).ThenBy(c => c._seq).ToList())
                 if (!c._done && !c._owner._destroyed && ready(c)) Advance(c);
             _coroutines.RemoveAll(c => c._done || c._owner._destroyed);
         }
@@ -281,8 +284,8 @@ namespace UnityEngine
                 }
                 object w = top.Current;
                 if (w is IEnumerator nested && !(w is CustomYieldInstruction)) { c._stack.Push(nested); continue; }
-                c._wait = w; c._frame = Frame;
-                if (w is WaitForSeconds s) c._until = Time._time + s._s;
+                c._wait = w; c._frame = Frame; c._seq = ++_yields; c._until = Time._time;
+                if (w is WaitForSeconds s) c._until += s._s;
                 if (w is CustomYieldInstruction y && !y.keepWaiting) continue;
                 return;
             }
