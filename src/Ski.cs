@@ -185,21 +185,21 @@ public class Ski : MonoBehaviour
             switch (direction)
             {
                 case Direction.up:
-                    // Eight units per second in the player's local space, e.g. 0.16 per step at a
-                    // 0.02 fixed step.
-                    player.transform.Translate(Vector3.up * 8 * Time.fixedDeltaTime);
+                    // Eight units per second in world space, e.g. 0.16 per step at a 0.02 fixed
+                    // step.
+                    player.transform.Translate(Vector3.up * 8 * Time.fixedDeltaTime, Space.World);
                     break;
 
                 case Direction.right:
-                    player.transform.Translate(Vector3.right * 8 * Time.fixedDeltaTime);
+                    player.transform.Translate(Vector3.right * 8 * Time.fixedDeltaTime, Space.World);
                     break;
 
                 case Direction.down:
-                    player.transform.Translate(Vector3.down * 8 * Time.fixedDeltaTime);
+                    player.transform.Translate(Vector3.down * 8 * Time.fixedDeltaTime, Space.World);
                     break;
 
                 case Direction.left:
-                    player.transform.Translate(Vector3.left * 8 * Time.fixedDeltaTime);
+                    player.transform.Translate(Vector3.left * 8 * Time.fixedDeltaTime, Space.World);
                     break;
             }
         }
