@@ -97,12 +97,10 @@ public static class Arena
         return Enumerable.Range(0, count).Select(i => { GameObject p = Host.Prefab(name + i); add?.Invoke(p); return p; }).ToArray();
     }
 
-    public static T NewBoss<T>(enemy.difficulty difficulty, int hp) where T : Boss
+    // A boss object as the arena holds one: sprite, animator, collider and sound, tagged "Boss".
+    public static T Body<T>(string name, Vector3 position, int hp, enemy.difficulty difficulty) where T : Boss
     {
-        // Made before the boss so its Start (which hands `_shields` to the boss) runs first, as Boss_mouse.Start needs.
-        shield s = Go("shield", new Vector3(0, 2, 0)).AddComponent<shield>();
-        GameObject go = Go("Boss", new Vector3(0, 2, 0));
-        s.transform.SetParent(go.transform);
+        GameObject go = Go(name, position);
         go.tag = "Boss";
         go.AddComponent<SpriteRenderer>();
         go.AddComponent<Animator>();
@@ -112,6 +110,16 @@ public static class Arena
         T boss = go.AddComponent<T>();
         boss.HP = hp;
         boss._difficulty = difficulty;
+        return boss;
+    }
+
+    public static T NewBoss<T>(enemy.difficulty difficulty, int hp) where T : Boss
+    {
+        // Made before the boss so its Start (which hands `_shields` to the boss) runs first, as Boss_mouse.Start needs.
+        shield s = Go("shield", new Vector3(0, 2, 0)).AddComponent<shield>();
+        T boss = Body<T>("Boss", new Vector3(0, 2, 0), hp, difficulty);
+        GameObject go = boss.gameObject;
+        s.transform.SetParent(go.transform);
         boss._clock = Clock(go.transform);
         boss.attackAttack = Prefabs("attackAttack", 24, p => { p.tag = "Damage_Boss"; return p.AddComponent<attackEffect>(); });
         boss.attackArea = Prefabs("attackArea", 24);

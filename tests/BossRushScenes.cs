@@ -119,16 +119,8 @@ public static class BossRush
     // Another crew boss beside the arena's lead boss, idle (_difficulty none) until the director calls it; it shares the lead's clock and hit prefabs.
     static T Member<T>(Boss lead, string name, Vector3 position) where T : Boss
     {
-        GameObject go = Arena.Go(name, position);
-        go.tag = "Boss";
-        go.AddComponent<SpriteRenderer>();
-        go.AddComponent<Animator>();
-        go.AddComponent<CircleCollider2D>();
-        go.AddComponent<AudioSource>();
-        go.AddComponent<audioControler>();
-        T boss = go.AddComponent<T>();
-        boss.HP = 1000;
-        boss._difficulty = enemy.difficulty.none;
+        T boss = Arena.Body<T>(name, position, 1000, enemy.difficulty.none);
+        GameObject go = boss.gameObject;
         boss._clock = lead._clock;
         boss.attackAttack = lead.attackAttack;
         boss.attackArea = lead.attackArea;
