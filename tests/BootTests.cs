@@ -13,9 +13,10 @@ public class BootTests : World
         Assert.True(boot.Game.activeSelf);
         foreach (string f in new[] { "Data/Savedate_cards.dll", "Data/Savedate_states.dll", "Save/Savedate_progress.sav", "Save/Savedate_Role.sav" })
             Assert.True(File.Exists(Path.Combine(Data, f)), f);
-        var cards = (System.Collections.Generic.List<Card>)IOHelper.GetData(Data + "/Data/Savedate_cards.dll", typeof(System.Collections.Generic.List<Card>));
+        var cards = Save.LoadDataPath_Cards("Savedate_cards");
         Assert.Equal("Flash", cards[5]._name);
         Assert.Equal(2, cards[5]._cost);
+        Assert.Equal(15, Save.LoadDataPath_States("Savedate_states").EXP.Length);
 
         var stamps = Directory.GetFiles(Data, "*.*", SearchOption.AllDirectories).ToDictionary(f => f, File.GetLastWriteTimeUtc);
         System.Threading.Thread.Sleep(20);
