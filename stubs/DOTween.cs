@@ -90,8 +90,9 @@ namespace DG.Tweening
 
     static class TweenMath
     {
-        internal static Vector3 Lerp(Vector3 a, Vector3 b, float t) { return a + (b - a) * t; }
-        internal static float Lerp(float a, float b, float t) { return a + (b - a) * t; }
+        // Exactly the end value once the tween is done.
+        internal static Vector3 Lerp(Vector3 a, Vector3 b, float t) { return t >= 1f ? b : a + (b - a) * t; }
+        internal static float Lerp(float a, float b, float t) { return t >= 1f ? b : a + (b - a) * t; }
 
         // Decaying oscillation for shakes and punches: 0 at t = 1.
         internal static float Wave(float t, int vibrato, bool fade, float phase = 0f)
@@ -115,19 +116,19 @@ namespace DG.Tweening
         public static TweenerCore<float, float, FloatOptions> DOIntensity(this Light target, float endValue, float duration)
         {
             float from = target == null ? endValue : target.intensity;
-            return TweenRunner.Add(new TweenerCore<float, float, FloatOptions>(), target, duration, t => target.intensity = t >= 1f ? endValue : TweenMath.Lerp(from, endValue, t));
+            return TweenRunner.Add(new TweenerCore<float, float, FloatOptions>(), target, duration, t => target.intensity = TweenMath.Lerp(from, endValue, t));
         }
 
         public static TweenerCore<Vector3, Vector3, VectorOptions> DOMove(this Transform target, Vector3 endValue, float duration, bool snapping = false)
         {
             Vector3 from = target == null ? endValue : target.position;
-            return TweenRunner.Add(V3(), target, duration, t => target.position = t >= 1f ? endValue : TweenMath.Lerp(from, endValue, t));
+            return TweenRunner.Add(V3(), target, duration, t => target.position = TweenMath.Lerp(from, endValue, t));
         }
 
         public static TweenerCore<Vector3, Vector3, VectorOptions> DOLocalMove(this Transform target, Vector3 endValue, float duration, bool snapping = false)
         {
             Vector3 from = target == null ? endValue : target.localPosition;
-            return TweenRunner.Add(V3(), target, duration, t => target.localPosition = t >= 1f ? endValue : TweenMath.Lerp(from, endValue, t));
+            return TweenRunner.Add(V3(), target, duration, t => target.localPosition = TweenMath.Lerp(from, endValue, t));
         }
 
         public static TweenerCore<Vector3, Vector3, VectorOptions> DOMoveX(this Transform target, float endValue, float duration, bool snapping = false)
@@ -136,7 +137,7 @@ namespace DG.Tweening
             return TweenRunner.Add(V3(), target, duration, t =>
             {
                 Vector3 p = target.position;
-                p.x = t >= 1f ? endValue : TweenMath.Lerp(from, endValue, t);
+                p.x = TweenMath.Lerp(from, endValue, t);
                 target.position = p;
             });
         }
@@ -147,7 +148,7 @@ namespace DG.Tweening
             return TweenRunner.Add(V3(), target, duration, t =>
             {
                 Vector3 p = target.localPosition;
-                p.x = t >= 1f ? endValue : TweenMath.Lerp(from, endValue, t);
+                p.x = TweenMath.Lerp(from, endValue, t);
                 target.localPosition = p;
             });
         }
@@ -196,7 +197,7 @@ namespace DG.Tweening
             return TweenRunner.Add(V3(), target, duration, t =>
             {
                 Vector3 s = target.localScale;
-                float Axis(float f) { return t >= 1f ? endValue : TweenMath.Lerp(f, endValue, t); }
+                float Axis(float f) { return TweenMath.Lerp(f, endValue, t); }
                 if (axis < 0 || axis == 0) s.x = Axis(from.x);
                 if (axis < 0 || axis == 1) s.y = Axis(from.y);
                 if (axis < 0 || axis == 2) s.z = Axis(from.z);
@@ -259,7 +260,7 @@ namespace DG.Tweening
             return TweenRunner.Add(new TweenerCore<Color, Color, ColorOptions>(), target, duration, t =>
             {
                 Color c = target.color;
-                c.a = t >= 1f ? endValue : TweenMath.Lerp(from, endValue, t);
+                c.a = TweenMath.Lerp(from, endValue, t);
                 target.color = c;
             });
         }
@@ -272,7 +273,7 @@ namespace DG.Tweening
             float from = target == null ? endValue : target.value;
             return TweenRunner.Add(new TweenerCore<float, float, FloatOptions>(), target, duration, t =>
             {
-                float v = t >= 1f ? endValue : TweenMath.Lerp(from, endValue, t);
+                float v = TweenMath.Lerp(from, endValue, t);
                 target.value = snapping ? (float)Math.Round(v) : v;
             });
         }
