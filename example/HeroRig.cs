@@ -180,7 +180,7 @@ public class HeroRig
         return b;
     }
 
-    static GameObject HpBarPrefab()
+    public static GameObject HpBarPrefab()
     {
         GameObject bar = Host.Prefab("HPbar");
         bar.AddComponent<Slider>();
@@ -214,7 +214,7 @@ public class HeroRig
         return a;
     }
 
-    static GameObject Child(string name, GameObject parent)
+    public static GameObject Child(string name, GameObject parent)
     {
         GameObject go = new GameObject(name);
         go.transform.SetParent(parent.transform, false);

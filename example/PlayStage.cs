@@ -58,16 +58,16 @@ public class PlayStage
         crew.HP = crew.InfactHP = 1000;
         crew.animator = animator;
         crew.open = Egg.OnOff.on;
-        crew.ParticleSystem = Enumerable.Range(0, 6).Select(i => Child("ps" + i, go).AddComponent<ParticleSystem>()).ToArray();
+        crew.ParticleSystem = Enumerable.Range(0, 6).Select(i => HeroRig.Child("ps" + i, go).AddComponent<ParticleSystem>()).ToArray();
         crew.attackArea = Enumerable.Range(0, 3).Select(i => HeroRig.Effect("crewArea" + i)).ToArray();
         crew.attackAttack = Enumerable.Range(0, 4).Select(i => Hit("crewAttack" + i)).ToArray();
         crew.attackEffect = Enumerable.Range(0, 8).Select(i => HeroRig.Effect("crewEffect" + i)).ToArray();
         crew.attackEffect[2].AddComponent<Follow>();
-        GameObject flash = Child("Behurt", go);
+        GameObject flash = HeroRig.Child("Behurt", go);
         flash.AddComponent<SpriteRenderer>();
         flash.AddComponent<Behurt>();
         crew.Behurt = flash;
-        Child("UI", go).AddComponent<CreatAnyUI>().GameObject = new[] { hpBar };
+        HeroRig.Child("UI", go).AddComponent<CreatAnyUI>().GameObject = new[] { hpBar };
         return crew;
     }
 
@@ -75,13 +75,6 @@ public class PlayStage
     {
         GameObject go = HeroRig.Hitbox(name);
         go.tag = "Damage_Enemy";
-        return go;
-    }
-
-    static GameObject Child(string name, GameObject parent)
-    {
-        GameObject go = new GameObject(name);
-        go.transform.SetParent(parent.transform, false);
         return go;
     }
 

@@ -76,20 +76,6 @@ public static class EnemyScenes
         PlayStage.AudioChannels();
     }
 
-    public static GameObject HpBarPrefab()
-    {
-        GameObject bar = Prefab("HPbar", typeof(Slider), typeof(Animator));
-        HPbar hp = bar.AddComponent<HPbar>();
-        hp._Animator = bar.GetComponent<Animator>();
-        GameObject red = Go("red", 0, 0, bar.transform);
-        hp.redSlider = red.AddComponent<Slider>();
-        red.AddComponent<ShanningHPbar>();
-        hp.text = Go("text", 0, 0, bar.transform).AddComponent<Text>();
-        hp.imageFill = Go("fill", 0, 0, bar.transform).AddComponent<Image>();
-        hp.imageBack = Go("back", 0, 0, bar.transform).AddComponent<Image>();
-        return bar;
-    }
-
     // An enemy as a stage holds one: sprite, animator, collider, hurt flash child and an HP bar made by CreatAnyUI.
     public static T Enemy<T>(string tag, int hp, float x = 0, float y = 0, Action<T> setup = null, bool bar = true, string name = "enemy") where T : enemy
     {
@@ -106,24 +92,19 @@ public static class EnemyScenes
         flash.AddComponent<SpriteRenderer>();
         flash.AddComponent<Behurt>();
         e.Behurt = flash;
-        if (bar) Go("UI", x, y, go.transform).AddComponent<CreatAnyUI>().GameObject = new[] { HpBarPrefab() };
+        if (bar) Go("UI", x, y, go.transform).AddComponent<CreatAnyUI>().GameObject = new[] { HeroRig.HpBarPrefab() };
         setup?.Invoke(e);
         return e;
     }
 
-    // A crew foot soldier with its particle, warning, hitbox and effect prefabs; "open" so it wakes by itself.
+    // The stage's crew foot soldier (PlayStage.NewCrew) as its own body, under the given tag.
     public static Crew CrewAt(float x, float y, Action<Crew> setup = null, string tag = "Crew")
     {
-        return Enemy<Crew>(tag, 1000, x, y, c =>
-        {
-            c.open = Egg.OnOff.on;
-            c.ParticleSystem = Parts(c, 6);
-            c.attackArea = Plain("crewArea", 3);
-            c.attackAttack = Hitboxes("crewAttack", 4);
-            c.attackEffect = Plain("crewEffect", 8);
-            c.attackEffect[2].AddComponent<Follow>();
-            setup?.Invoke(c);
-        });
+        Crew c = PlayStage.NewCrew(new Vector3(x, y, 0), HeroRig.HpBarPrefab());
+        c.tag = tag;
+        c.gameObject.AddComponent<Rigidbody2D>();
+        setup?.Invoke(c);
+        return c;
     }
 
     public static T Loaded<T>(Func<T> build, bool hero = false)

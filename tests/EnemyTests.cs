@@ -88,7 +88,7 @@ public class EnemyTests : World
     [Fact]
     public void E3_EnemyBarFollowsHitsAndBossBarStacksLayers()
     {
-        GameObject barPrefab = HpBarPrefab();
+        GameObject barPrefab = HeroRig.HpBarPrefab();
         RustyBox box = null, boss = null;
         CreatHPbar_Boss maker = null;
         Host.Load(() =>
@@ -116,7 +116,7 @@ public class EnemyTests : World
     public void E3_BossBarWithoutBossObjectIsSwallowed()
     {
         CreatHPbar_Boss maker = Loaded(() => Go("BossBar").AddComponent<CreatHPbar_Boss>());
-        maker.GameObject = HpBarPrefab();
+        maker.GameObject = HeroRig.HpBarPrefab();
         Host.Step();
         Assert.Null(maker.boss);
         Assert.Empty(Debug.Messages);

@@ -192,7 +192,7 @@ public class SystemsTests : World
 
     static ChallengeControle Challenge(ChallengeControle.Type type, Vector3 at, params Vector3[] points)
     {
-        Options();
+        TitleScenes.Options();
         TipsControle tips = Tips(TipsControle.TpisType.challenge, 3);
         ChallengeControle ch = Body("Untagged", at, 5f).AddComponent<ChallengeControle>();
         ch._type = type;
