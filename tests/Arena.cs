@@ -167,7 +167,7 @@ public static class Arena
 
     public static List<GameObject> Clones(string prefab)
     {
-        return Host.Objects.Where(o => o.name == prefab + "(Clone)").ToList();
+        return HeroRig.Clones(prefab).ToList();
     }
 
     public static List<string> Errors()

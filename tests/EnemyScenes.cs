@@ -125,7 +125,7 @@ public static class EnemyScenes
         throw new Exception("never happened");
     }
 
-    public static List<GameObject> Clones(GameObject prefab) { return Host.Objects.Where(o => o.name == prefab.name + "(Clone)").ToList(); }
+    public static List<GameObject> Clones(GameObject prefab) { return HeroRig.Clones(prefab.name).ToList(); }
 
     public static string Number(string pool, int copy) { return GameObject.Find(pool).transform.GetChild(copy).GetComponent<Text>().text; }
 }

@@ -11,7 +11,7 @@ public static class Stage2
         return c;
     }
 
-    public static GameObject Clone(string name) { return Stage.Named(name + "(Clone)").Single(); }
+    public static GameObject Clone(string name) { return HeroRig.Clones(name).Single(); }
 
-    public static int Count(string name) { return Stage.Named(name + "(Clone)").Length; }
+    public static int Count(string name) { return HeroRig.Clones(name).Length; }
 }
