@@ -1,6 +1,7 @@
 // The hero's stage as its scene holds it: the save files it reads, the hero "Player" with its attack prefabs, the
 // main camera with the card and buff canvases, the number pools, "Cards", "LockOn", "postProcess" and "Scripts".
 using System;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -25,12 +26,21 @@ public class HeroRig
 
     public HeroRig(int[] states = null, int[] talents = null, int[] hand = null, int[] options = null)
     {
-        Host.Prefab("Save").AddComponent<Save>().Do();
-        Save.SaveDataPath("Savedate_StatesForGame", states ?? new[] { 96, 0, 50, 116, 0, 650 });
-        Save.SaveDataPath("TalentsPoints", talents ?? new[] { -1, -1, -1 });
-        Save.SaveDataPath("Savedate_handCards", hand ?? new[] { 0, 3, 4, 5, 99, 99, 99, 99, 99, 99, 99, 99, 99, 99, 99, 99 });
-        Save.SaveDataPath("Options", options ?? Options);
+        // As Save_android.Start decides: the first-run data only when there is no progress file yet.
+        if (!Saved("Savedate_progress")) Host.Prefab("Save").AddComponent<Save>().Do();
+        Keep("Savedate_StatesForGame", states, new[] { 96, 0, 50, 116, 0, 650 });
+        Keep("TalentsPoints", talents, new[] { -1, -1, -1 });
+        Keep("Savedate_handCards", hand, new[] { 0, 3, 4, 5, 99, 99, 99, 99, 99, 99, 99, 99, 99, 99, 99, 99 });
+        Keep("Options", options, Options);
         Host.Load(Build);
+    }
+
+    static bool Saved(string name) { return File.Exists(Application.persistentDataPath + "/Save/" + name + ".sav"); }
+
+    // A table the caller passes is written; otherwise the player's own stays, and a missing one gets the built-in.
+    static void Keep(string name, int[] given, int[] builtIn)
+    {
+        if (given != null || !Saved(name)) Save.SaveDataPath(name, given ?? builtIn);
     }
 
     void Build()
@@ -62,6 +72,7 @@ public class HeroRig
         Pool("normalDamageFly", NumberPool.Type.Number, NumberPool.instan.none, Effect("fly", typeof(Text)));
         Pool("ghost1", NumberPool.Type.Ghosts, NumberPool.instan.ghost1, Effect("ghost", typeof(SpriteRenderer), typeof(Ghost)));
         Pool("BeHurtEffect", NumberPool.Type.Effects, NumberPool.instan.BeHurtEffect, Effect("hit", typeof(ParticleSystem)));
+        Pool("BeHurtEffect_2", NumberPool.Type.Effects, NumberPool.instan.none, Effect("hit", typeof(ParticleSystem)));
         Pool("BeHurtEffect_3", NumberPool.Type.Effects, NumberPool.instan.BeHurtEffect3, Effect("hit", typeof(ParticleSystem)));
         Pool("BeHurtEffect_tansf", NumberPool.Type.Effects, NumberPool.instan.BeHurtEffect_transf, Effect("hit", typeof(ParticleSystem)));
         Pool("beProtectedBeHurtEffect", NumberPool.Type.Effects, NumberPool.instan.beProtectedBeHurtEffect, Effect("hit", typeof(ParticleSystem)));
@@ -110,6 +121,13 @@ public class HeroRig
         butterfly._prefabs[0].AddComponent<CircleCollider2D>().isTrigger = true;
         butterfly._prefab = Hitbox("butterflyShot");
         Move.attackEffect[20] = Effect("chainLightning", typeof(ChainLightning));
+        ChainLightning chain = Move.attackEffect[20].GetComponent<ChainLightning>();
+        chain.points = Many(2, i => Child("point" + i, chain.gameObject));
+        chain.effect = Effect("bolt");
+        chain._audio = Effect("zap", typeof(AudioSource));
+        CircleCollider2D reach = chain.gameObject.AddComponent<CircleCollider2D>();
+        reach.isTrigger = true;
+        reach.radius = 3f;
         Move.attackEffect[21] = Hitbox("acceptive");
         Move.audios = Many(2, i => Effect("audio" + i, typeof(AudioSource)));
         Move.Talents = new[] { Effect("charging", typeof(charging)), Effect("reflect") };

@@ -20,10 +20,32 @@ public class BootTests : World
 
         var stamps = Directory.GetFiles(Data, "*.*", SearchOption.AllDirectories).ToDictionary(f => f, File.GetLastWriteTimeUtc);
         System.Threading.Thread.Sleep(20);
-        Host.Reset();
+        Restart();
         boot = new BootScene();
         Host.Run(0.1f);
         Assert.True(boot.Game.activeSelf);
         foreach (var s in stamps) Assert.Equal(s.Value, File.GetLastWriteTimeUtc(s.Key));
+    }
+
+    [Fact]
+    public void SecondStartKeepsAClearedStageAndTheStars()
+    {
+        new BootScene();
+        Host.Run(0.1f);
+        new PlayStage(new Vector3(0f, 4f, 0f));
+        Host.Run(0.2f);
+        ChapterControle._clear_chapter_0_0 = null;
+        ChapterControle.ClearStage(ChapterControle.Chapter.chapter_0_0, 2, 3);
+        int[] options = Save.LoadDataPath_IntArray("Options");
+        options[15] = 3;
+        Save.SaveDataPath("Options", options);
+
+        Restart();
+        new BootScene();
+        Host.Run(0.1f);
+        new PlayStage(new Vector3(0f, 4f, 0f));
+        Host.Run(0.2f);
+        Assert.True(Save.LoadDataPath_Progress("Savedate_progress").GetChapter_0_0()[2]);
+        Assert.Equal(3, Save.LoadDataPath_IntArray("Options")[15]);
     }
 }

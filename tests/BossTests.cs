@@ -41,7 +41,7 @@ public class BossTests : World
         Host.Run(12f);
         boss.InfactHP = 900;
         Assert.Equal("Crash", Arena.Watch(boss, 2.5f).Single().label);
-        Host.Reset();
+        Restart();
         boss = Arena.Build<Boss>(enemy.difficulty.none);
         Assert.Empty(Arena.Watch(boss, 5f));
     }

@@ -65,10 +65,10 @@ public static class EnemyScenes
             GameObject number = Prefab("number", typeof(Text), typeof(shake));
             foreach (string n in new[] { "normalDamageFly", "criticalDamageFly", "HealingFly" }) Pool(n, NumberPool.Type.Number, number, 4);
         }
-        GameObject spark = Prefab("spark", typeof(ParticleSystem));
-        Pool("BeHurtEffect_2", NumberPool.Type.Effects, spark, 4, null, hero ? NumberPool.instan.none : NumberPool.instan.BeHurtEffect3);
         if (!hero)
         {
+            GameObject spark = Prefab("spark", typeof(ParticleSystem));
+            Pool("BeHurtEffect_2", NumberPool.Type.Effects, spark, 4, null, NumberPool.instan.BeHurtEffect3);
             Pool("BeHurtEffect", NumberPool.Type.Effects, spark, 4, null, NumberPool.instan.BeHurtEffect);
             Pool("BeHurtEffect_tansf", NumberPool.Type.Effects, spark, 4, null, NumberPool.instan.BeHurtEffect_transf);
             Pool("beProtectedBeHurtEffect", NumberPool.Type.Effects, spark, 4, null, NumberPool.instan.beProtectedBeHurtEffect);

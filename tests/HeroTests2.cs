@@ -56,7 +56,7 @@ public class HeroTests2 : World
         HeroRig rig = Ready(states: new[] { 96, 0, 50, 116, 0, 500 }, talents: new[] { 8, 12, -1 });
         Assert.Equal(100, rig.Move.HP);
         Assert.Equal(145, rig.Move.FloatDamage(100));
-        Host.Reset();
+        Restart();
         rig = Ready(talents: new[] { 0, -1, -1 });
         Assert.Contains(rig.Permanent.GetComponentsInChildren<Text>(), t => t.text == "100");
         rig.Move.BeHurt(rig.Move.HP + 1);
@@ -88,7 +88,7 @@ public class HeroTests2 : World
         Assert.Equal(474, Clones("role0").Single().GetComponent<attackEffect>().damage);
         rig.Move.Phoenix_Role();
         Assert.Equal(116, rig.Move.FloatDamage(100));
-        for (int i = 0; i < 10; i++) Put("crew" + i, Vector3.zero, "Crew");
+        Host.Load(() => { PlayStage.AudioChannels(); for (int i = 0; i < 10; i++) EnemyScenes.CrewAt(0, 0, c => c.open = Egg.OnOff.OFF); });
         Host.Run(0.5f);
         Tap("Skill1", 0.1f);
         Host.Run(0.1f);
@@ -225,7 +225,7 @@ public class HeroTests2 : World
     public void H16_ButterfliesFireAtTargetAndFreeTheirSlots()
     {
         HeroRig rig = Ready();
-        Put("crew", new Vector3(0.5f, 0f, 0f), "Crew");
+        Host.Load(() => { PlayStage.AudioChannels(); EnemyScenes.CrewAt(0.5f, 0, c => c.open = Egg.OnOff.OFF); });
         Tap("Fire3", 0.6f);
         Host.Run(1f);
         Assert.Empty(Clones("butterfly"));

@@ -56,12 +56,12 @@ public class HeroMendTests : World
         for (int i = 0; i < 6; i++) panel.gameObjects[1].GetComponent<statesExpress>().Add();
         int[] sixCrit = TitleScenes.Read("Savedate_StatesForGame");
 
-        Host.Reset();
+        Restart();
         HeroRig rig = new HeroRig(levelZero);
         Host.Run(0.2f);
         Assert.InRange(rig.Move.FloatDamage(100), 84, 200);
 
-        Host.Reset();
+        Restart();
         rig = new HeroRig(sixCrit);
         Host.Run(0.2f);
         Assert.Equal(2000, rig.Move.InfactHP);

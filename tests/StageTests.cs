@@ -345,6 +345,7 @@ public class StageTests : World
     [Fact]
     public void E29_HurtFlashCopiesTheParentSpriteForItsDelayAndShadowOffsets()
     {
+        Expected.Add("spriteShadow.Awake");
         Sprite a = new Sprite(), b = new Sprite();
         SpriteRenderer body = null, flash = null, shade = null;
         Host.Load(() =>
@@ -446,10 +447,6 @@ public class StageTests : World
         Host.Load(() => { a = Foe("Crew", 10, 0); b = Foe("Boss", 11, 1); c = Foe("Egg", 9, -1); far = Foe("Crew", 30, 0); });
         Host.Step();
         GameObject prefab = rig.Move.attackEffect[20];
-        ChainLightning p = prefab.GetComponent<ChainLightning>();
-        p.points = new[] { Obj("p0"), Obj("p1") };
-        p.effect = HeroRig.Effect("bolt"); p._audio = HeroRig.Effect("zap");
-        Zone(prefab.AddComponent<CircleCollider2D>()).radius = 3;
         ChainLightning cl = Object.Instantiate(prefab, a.transform.position, Quaternion.identity).GetComponent<ChainLightning>();
         cl.Setdamage(100, false, a.gameObject);
         Host.Run(0.24f);

@@ -99,12 +99,10 @@ public class StageTests2 : World
         GameObject mark = Host.Prefab("mark");
         Crew Make(float y, bool attacking)
         {
-            Crew c = Body("Crew", 8, y).AddComponent<Crew>();
-            c.enabled = false; c.attacking = attacking;
-            return c;
+            return EnemyScenes.CrewAt(8, y, c => { c.open = Egg.OnOff.OFF; c.attacking = attacking; });
         }
         Crew idle = null, busy = null, safe = null;
-        Host.Load(() => { idle = Make(0, false); busy = Make(3, true); safe = Make(-3, false); Foe("Boss", 8, 6); });
+        Host.Load(() => { PlayStage.AudioChannels(); idle = Make(0, false); busy = Make(3, true); safe = Make(-3, false); Foe("Boss", 8, 6).gameObject.AddComponent<audioControler>(); });
         Host.Step();
         safe.beProtected = true;
         GameObject field = Obj("field", 8, 40);
@@ -381,6 +379,7 @@ public class StageTests2 : World
     public void E25_SkiSlidesTheWayTheHeroFirstPushedUntilHeLeaves()
     {
         HeroRig rig = new HeroRig();
+        Host.Load(PlayStage.AudioChannels);
         audioControler steps = rig.Hero.AddComponent<audioControler>();
         rig.Move.searchAttack_big = Host.Prefab("search");
         Ski ski = null;
