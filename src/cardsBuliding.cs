@@ -204,7 +204,7 @@ public class cardsBuliding : MonoBehaviour
             AmoutChange(cardNumber, false);
             GameObject card = Instantiate(this.card, _handCardFrame_all.transform);
             card.GetComponent<Image>().sprite = sprites[cardNumber];
-            card.GetComponent<card>().SetSates(cards[cardNumber].GetInfo(), cards[cardNumber].GetName(), cardNumber, this.gameObject);
+            card.GetComponent<card>().SetCards2(cards[cardNumber].GetInfo(), cards[cardNumber].GetName(), cardNumber, 0, this.gameObject, _tips);
         }
     }
     void LoadLibCardFromArray()//库存

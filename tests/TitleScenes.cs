@@ -162,6 +162,8 @@ public static class TitleScenes
                 Library.sprites = Sprites(16);
                 Library._tips = Ui<TipsControle>("tips");
                 Library.card2 = Card("2");
+                Library.card = Card("1");
+                Library.card.GetComponent<card>().amoutCound = false;
                 Library._handCardFrame_all = Go("hand");
                 Library._LibCardFrame_all = Go("stock");
                 Library.button = Go("save", null, false);
