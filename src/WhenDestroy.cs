@@ -14,7 +14,7 @@ public class WhenDestroy : MonoBehaviour
     int hp;
     bool able;
     System.DateTime time_0;
-    System.DateTime time_start;
+    float time_start;
 
     /// <summary>
     /// Only creatSth caches the enemy here. ResetAreaEnemy caches it for enemysCheck.
@@ -99,7 +99,7 @@ public class WhenDestroy : MonoBehaviour
             if (_enemy.InfactHP != hp)
             {
                 able = false;
-                time_start = DateTime.Now;
+                time_start = Time.realtimeSinceStartup;
             }
         }
 
@@ -110,7 +110,7 @@ public class WhenDestroy : MonoBehaviour
     /// </summary>
     int CheckPoints()
     {
-        TimeSpan time = (System.DateTime.Now - time_start);
+        TimeSpan time = TimeSpan.FromSeconds(Time.realtimeSinceStartup - time_start);
         int _sec = time.Seconds + time.Minutes * 60;
         // Under one second, or never damaged, counts as 1 s, so the result is the full HP.
         if (_sec <= 0 || able) { _sec = 1; }

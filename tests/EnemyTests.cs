@@ -443,7 +443,7 @@ public class EnemyTests : World
             wave = Go("wave0");
             arena.enemyWaves = new[] { wave };
             first = new[] { 19, 21 }.Select(x => Enemy<RustyBox>("Others", 1000, x, 0)).ToArray();
-            last = Enemy<RustyBox>("Others", 1000, 20, 2);
+            last = Enemy<RustyBox>("Others", 900, 20, 2);
             foreach (RustyBox b in first) b.transform.SetParent(area.transform);
             last.transform.SetParent(wave.transform);
             foreach (RustyBox b in first.Append(last)) b.gameObject.SetActive(false);
@@ -466,13 +466,15 @@ public class EnemyTests : World
         Assert.True(last.gameObject.activeSelf);
         Assert.Equal(20, Clones(gold).Count);
         Assert.All(Clones(gold), g => Assert.Equal(100, g.GetComponent<MoveToParent>().glod));
+        last.BeHurt(100);
+        Host.Run(3.1f);
         Kill(last, false);
-        Assert.Equal(30, Clones(gold).Count);
+        Assert.Equal(23, Clones(gold).Count);
         Assert.True(arena == null && walls == null && wave == null);
         player.transform.position = Clones(gold)[0].transform.position;
         Host.Run(1.1f);
         Assert.Equal("100", counter.text);
-        Assert.Equal(29, Clones(gold).Count);
+        Assert.Equal(22, Clones(gold).Count);
         Host.Run(2f);
         Assert.Same(bgm.audios[1], bgm.GetComponent<AudioSource>().clip);
     }
