@@ -8,11 +8,11 @@ using UnityEngine.UI;
 
 public static class Arena
 {
-    // hero: the real CaraMove hero (HeroRig) instead of a plain "Player" target.
+    // hero: the real CaraMove hero (HeroRig) instead of a plain "Player" target, with the HP to hold out a long fight.
     public static T Build<T>(enemy.difficulty difficulty, int hp = 1000, Action<T> setup = null, bool hero = false) where T : Boss
     {
         T boss = null;
-        if (hero) new HeroRig();
+        if (hero) new HeroRig(states: new[] { 96, 0, 50, 116, 0, 100000 });
         Host.Load(() =>
         {
             Scene();
@@ -63,13 +63,13 @@ public static class Arena
         Grid("Back_9", 3, 3, 2f, null);
         Grid("Back_4", 2, 2, 4f, null);
         Grid("Back_mouse", 3, 4, 2f, null);
-        Grid("Back_clock", 2, 3, 2f, null);
+        Grid("Back_clock", 3, 3, 2f, null);
         Go("UP", new Vector3(0, 4, 0));
         Go("DOWN", new Vector3(0, -4, 0));
         Go("LEFT", new Vector3(-4, 0, 0));
         Go("RIGHT", new Vector3(4, 0, 0));
         Go("safe", new Vector3(0, -5, 0));
-        Go("Candys", Vector3.zero);
+        Stage.Candys();
     }
 
     static void Pool(GameObject go, NumberPool.Type type, GameObject prefab, int amount)
@@ -121,16 +121,89 @@ public static class Arena
         GameObject go = boss.gameObject;
         s.transform.SetParent(go.transform);
         boss._clock = Clock(go.transform);
-        boss.attackAttack = Prefabs("attackAttack", 24, p => { p.tag = "Damage_Boss"; return p.AddComponent<attackEffect>(); });
-        boss.attackArea = Prefabs("attackArea", 24);
-        boss.attackEffect = Prefabs("attackEffect", 24);
-        boss.lockOn = Prefabs("lockOn", 4);
-        boss.audios = Prefabs("audio", 10, p => p.AddComponent<AudioSource>());
-        boss.ParticleSystem = Enumerable.Range(0, 16).Select(i => Go("particle" + i, go.transform.position, go.transform).AddComponent<ParticleSystem>()).ToArray();
-        boss.material = new Material();
-        boss.material_1 = new Material();
+        Arm(boss);
         s._shields = Enumerable.Range(0, 3).Select(i => Go("shield" + i, go.transform.position, s.transform).AddComponent<ParticleSystem>()).ToArray();
         return boss;
+    }
+
+    // What each boss of the arena scenes holds: its hit, area and effect prefabs (hits are trigger hitboxes, named
+    // apart by `prefix` where several bosses share a scene), lock-ons, sounds, particles and materials.
+    public static void Arm(Boss boss, string prefix = "")
+    {
+        boss.attackAttack = Prefabs(prefix + "attackAttack", 24, p => { p.tag = "Damage_Boss"; p.AddComponent<CircleCollider2D>().isTrigger = true; return p.AddComponent<attackEffect>(); });
+        boss.attackArea = Prefabs(prefix + "attackArea", 24);
+        boss.attackEffect = Prefabs(prefix + "attackEffect", 24);
+        boss.lockOn = Prefabs(prefix + "lockOn", 4);
+        boss.audios = Prefabs(prefix + "audio", 10, p => p.AddComponent<AudioSource>());
+        boss.ParticleSystem = Enumerable.Range(0, 16).Select(i => Go("particle" + i, boss.transform.position, boss.transform).AddComponent<ParticleSystem>()).ToArray();
+        boss.material = new Material();
+        boss.material_1 = new Material();
+    }
+
+    public static GameObject[] Points(string name, params float[] xy)
+    {
+        return Enumerable.Range(0, xy.Length / 2).Select(i => Go(name + i, new Vector3(xy[2 * i], xy[2 * i + 1], 0))).ToArray();
+    }
+
+    // What each boss's scene adds to it, as the Inspector sets it.
+    public static void DogParts(Boss_Dog d)
+    {
+        d._corner = Points("corner", -4, 4, 4, 4, -4, -4, 4, -4, 0, -5, 0, 0);
+        d._timelines = Prefabs("timeline", 25);
+        d._timelines[0] = Go("timeline0", Vector3.zero);
+        d._timelines[0].SetActive(false);
+        d._timelines_p2 = Prefabs("p2_", 15);
+        d._timelines_p3 = Prefabs("p3_", 12);
+        d.attackArea[2].AddComponent<Follow>();
+        d.FireTarget = Go("fireTarget", Vector3.zero);
+    }
+
+    public static void KuriParts(Boss_Kuri d)
+    {
+        d.location_0 = Points("l0_", -3, 3, 3, 3, -3, -3, 3, -3);
+        d.location_1 = Points("l1_", -2, 2, 2, 2, -2, -2, 2, -2);
+        d.location_2 = Points("l2_", -1, 1, 1, 1, -1, -1, 1, -1);
+        d.location_3 = Points("l3_", 0, 3, 3, 0, 0, -3, -3, 0);
+        d.location_4 = Points("l4_", 0, 2, 2, 0, 0, -2, -2, 0);
+        d.attackArea[14].AddComponent<Follow>();
+        d.attackArea[18].AddComponent<Follow>();
+        d.gameObject.AddComponent<MissileLaunch>()._prefab = Prefabs("missile", 1, p => p.AddComponent<attackEffect>())[0];
+    }
+
+    public static void DiscusParts(Boss_discus d)
+    {
+        d._locations = Points("loc", -3, 3, -1, 3, 1, 3, 3, 3, -3, 1, 3, 1, -3, -1, 3, -1, -3, -3, -1, -3, 1, -3, 3, -3);
+        d._directionControler = Points("dir", 0, 4, 4, 0, 0, -4, -4, 0, 0, 0);
+        d._timeLines = new[] { Lanes("rows", true), Lanes("cols", false) };
+    }
+
+    // Five lanes across (rows) or down (columns) the Back_16 board, the fifth one off the board.
+    static GameObject Lanes(string name, bool rows)
+    {
+        GameObject go = Go(name, Vector3.zero);
+        StartByCollider s = go.AddComponent<StartByCollider>();
+        s.startType = StartByCollider.StartType.ReportAnyThing;
+        s.BoxCollider2Ds = Enumerable.Range(0, 5).Select(i =>
+        {
+            BoxCollider2D lane = go.AddComponent<BoxCollider2D>();
+            lane.isTrigger = true;
+            lane.enabled = false;
+            lane.size = rows ? new Vector2(20, 2) : new Vector2(2, 20);
+            lane.offset = rows ? new Vector2(0, 3 - 2 * i) : new Vector2(2 * i - 3, 0);
+            return lane;
+        }).ToArray();
+        return go;
+    }
+
+    public static void MouseParts(Boss_mouse d)
+    {
+        d.fowardBalls = Prefabs("ball", 20);
+        d.fowardBalls_area = Prefabs("ballArea", 20);
+        d.lockingBalls = Prefabs("locking", 3);
+        d.trangels = Prefabs("trangle", 10);
+        d.trangels_areas = Prefabs("trangleArea", 10);
+        d.lockOn[1].AddComponent<Follow>();
+        d.attackArea[3].AddComponent<Follow>();
     }
 
     static GameObject Clock(Transform boss)
@@ -168,10 +241,5 @@ public static class Arena
     public static List<GameObject> Clones(string prefab)
     {
         return HeroRig.Clones(prefab).ToList();
-    }
-
-    public static List<string> Errors()
-    {
-        return Debug.Messages.Where(m => m.Contains("Exception:")).ToList();
     }
 }

@@ -15,12 +15,12 @@ public static class BossRush
         return back;
     }
 
-    static NumberPool Pool(GameObject go, NumberPool.Type type, GameObject prefab)
+    static NumberPool Pool(GameObject go, NumberPool.Type type, GameObject prefab, int amount = 4)
     {
         NumberPool pool = go.AddComponent<NumberPool>();
         pool.type = type;
         pool._effectPrefab = prefab;
-        pool._amount = 4;
+        pool._amount = amount;
         return pool;
     }
 
@@ -29,13 +29,14 @@ public static class BossRush
         GameObject text = Host.Prefab("number");
         text.AddComponent<Text>();
         b._numberType = enemy.numberType.single;
-        b.numberFLys = Arena.Prefabs("numberFly", 3, p => { p.AddComponent<Canvas>(); return Pool(p, NumberPool.Type.Number, text); });
+        b.numberFLys = Arena.Prefabs("numberFly", 3, p => { p.AddComponent<Canvas>(); return Pool(p, NumberPool.Type.Number, text, 16); });
         b._locations = Row("location", 7, new Vector3(-6, 1, 0), new Vector3(2, 0, 0)).transform.Cast<Transform>().Select(t => t.gameObject).ToArray();
         b.animators = Enumerable.Range(0, 4).Select(i => Arena.Go("fist" + i, b.transform.position, b.transform).AddComponent<Animator>()).ToArray();
         b._audios = new[] { "FootSteps", "Weapons", "Weapons_boss", "Behurt" }.Select(n => GameObject.Find("Audio/" + n).GetComponent<NumberPool>()).ToArray();
         b.location_stone = Row("stones", 32, new Vector3(-8, 3, 0), new Vector3(0.5f, 0, 0));
         b.attackArea[11].AddComponent<lockRowCol>();
-        GameObject.Find("Player").AddComponent<CircleCollider2D>().radius = 0.3f;
+        b.attackArea[10].AddComponent<TurnAround1>();
+        GameObject.Find("Player").transform.position = new Vector3(0, -3, 0);
         b.byCollider = Arena.Go("lanes", new Vector3(0, 0, 0)).AddComponent<StartByCollider>();
         b.byCollider.startType = StartByCollider.StartType.ReportAnyThing;
         b.byCollider.BoxCollider2Ds = Enumerable.Range(0, 4).Select(i =>
@@ -47,10 +48,15 @@ public static class BossRush
             lane.offset = new Vector2(0, 3 - 2 * i);
             return lane;
         }).ToArray();
-    });
+    }, true);
 
-    public static boss_television Television(enemy.difficulty d) => Arena.Build<boss_television>(d, 1000, b =>
+    public static boss_television Television(enemy.difficulty d) => Arena.Build<boss_television>(d, 1000, TelevisionParts);
+
+    public static void TelevisionParts(boss_television b)
     {
+        b.attackAttack[0].AddComponent<LineRenderer>().positionCount = 2;
+        b.attackAttack[0].AddComponent<LineControle>();
+        b.attackAttack[0].AddComponent<LockingMissile>();
         b.attackEffect[0].AddComponent<LineRenderer>().positionCount = 2;
         b.attackEffect[0].AddComponent<LineControle>();
         b.attackEffect[2].AddComponent<Animator>();
@@ -59,7 +65,7 @@ public static class BossRush
         eye.attackEffect = b.attackEffect;
         b.attackEffect[11].AddComponent<HomingMissile>()._moveSpeed = 5;
         b.attackEffect[11].GetComponent<HomingMissile>().enabled = false;
-    });
+    }
 
     public static Egg Egg(Egg.EggType type, params Egg.direction[] directions) => Arena.Build<Egg>(enemy.difficulty.none, 1000, b =>
     {
@@ -97,6 +103,7 @@ public static class BossRush
         go.AddComponent<SpriteRenderer>().enabled = false;
         go.AddComponent<Animator>();
         go.AddComponent<CircleCollider2D>();
+        go.AddComponent<audioControler>();
         T boss = go.AddComponent<T>();
         boss.attackAttack = Arena.Prefabs(typeof(T).Name + "Attack", 4, p => p.AddComponent<attackEffect>());
         boss.attackArea = Arena.Prefabs(typeof(T).Name + "Area", 16);
@@ -116,16 +123,14 @@ public static class BossRush
         for (int i = 8; i < 16; i++) a.attackArea[i].AddComponent<TurnAround1>().instatia = TurnAround1.Instatia.none;
     });
 
-    // Another crew boss beside the arena's lead boss, idle (_difficulty none) until the director calls it; it shares the lead's clock and hit prefabs.
-    static T Member<T>(Boss lead, string name, Vector3 position) where T : Boss
+    // Another crew boss beside the arena's lead boss, idle (_difficulty none) until the director calls it; it shares the
+    // lead's clock and has prefabs of its own, named after it.
+    static T Member<T>(Boss lead, string name, Vector3 position, Action<T> parts = null) where T : Boss
     {
         T boss = Arena.Body<T>(name, position, 1000, enemy.difficulty.none);
-        GameObject go = boss.gameObject;
         boss._clock = lead._clock;
-        boss.attackAttack = lead.attackAttack;
-        boss.attackArea = lead.attackArea;
-        boss.attackEffect = lead.attackEffect;
-        boss.ParticleSystem = Enumerable.Range(0, 8).Select(i => Arena.Go("particle" + i, position, go.transform).AddComponent<ParticleSystem>()).ToArray();
+        Arena.Arm(boss, name);
+        parts?.Invoke(boss);
         return boss;
     }
 
@@ -142,7 +147,13 @@ public static class BossRush
             GameObject.Find("Player").AddComponent<audioControler>();
             director = Arena.Go("BossControle", Vector3.zero).AddComponent<BossControle>();
             director.mouse = mouse;
-            director.dog = Member<Boss_Dog>(mouse, "Dog", new Vector3(6, 6, 0));
+            director.dog = Member<Boss_Dog>(mouse, "Dog", new Vector3(6, 6, 0), Arena.DogParts);
+            director.shanp = Member<Boss>(mouse, "Shanp", new Vector3(-6, 6, 0));
+            director.shanp_1 = Member<Boss>(mouse, "Shanp_1", new Vector3(-6, -6, 0));
+            director.kuri = Member<Boss_Kuri>(mouse, "Kuri", new Vector3(6, -6, 0), Arena.KuriParts);
+            director.tv = Member<boss_television>(mouse, "Television", new Vector3(0, 7, 0), TelevisionParts);
+            director.discus = Enumerable.Range(0, 8).Select(i => Member<Boss_discus>(mouse, "Discus" + i, new Vector3(i - 4, 8, 0), Arena.DiscusParts)).ToArray();
+            director.mouses = Enumerable.Range(0, 5).Select(i => Member<crew_empair>(mouse, "Empair" + i, new Vector3(2 * i - 4, -8, 0), Arena.MouseParts)).ToArray();
             director._locations = new[] { GameObject.Find("Back_16"), GameObject.Find("Back_24"), GameObject.Find("Back_9"),
                 Row("water", 16, new Vector3(-8, -6, 0), Vector3.right), GameObject.Find("Back_clock"),
                 Row("nine_s", 4, new Vector3(-3, 3, 0), new Vector3(2, -2, 0)), Row("nine_s_1", 4, new Vector3(3, 3, 0), new Vector3(-2, -2, 0)) };

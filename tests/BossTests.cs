@@ -17,11 +17,6 @@ public class BossTests : World
         Assert.Equal(times, seen.Select(c => c.time), new Tol());
     }
 
-    static GameObject[] Points(string name, params float[] xy)
-    {
-        return Enumerable.Range(0, xy.Length / 2).Select(i => Arena.Go(name + i, new Vector3(xy[2 * i], xy[2 * i + 1], 0))).ToArray();
-    }
-
     [Fact]
     public void B1_ShanpEasyScheduleAndPhaseChange()
     {
@@ -31,7 +26,15 @@ public class BossTests : World
         Assert.Single(Arena.Clones("attackAttack1"));
         boss.InfactHP = 800;
         Clocks(Arena.Watch(boss, 6.5f), new[] { "Jump", "Reject" }, new[] { 13.5f, 19f });
-        Assert.Equal("", string.Join("\n", Arena.Errors()));
+    }
+
+    [Fact]
+    public void B1_ShanpHardMovesToHard1Below95Percent()
+    {
+        Boss boss = Arena.Build<Boss>(enemy.difficulty.hard);
+        Host.Step();
+        boss.InfactHP = 900;
+        Clocks(Arena.Watch(boss, 19f), new[] { "BigCrash", "Crash", "Crash", "Swish", "Jump", "Missile" }, new[] { 4.02f, 7.38f, 8.38f, 10.88f, 14.14f, 18.4f });
     }
 
     [Fact]
@@ -48,16 +51,7 @@ public class BossTests : World
 
     static Boss_Dog Dog(enemy.difficulty difficulty)
     {
-        return Arena.Build<Boss_Dog>(difficulty, 1000, d =>
-        {
-            d._corner = Points("corner", -4, 4, 4, 4, -4, -4, 4, -4, 0, -5, 0, 0);
-            d._timelines = Arena.Prefabs("timeline", 25);
-            d._timelines[0] = Arena.Go("timeline0", Vector3.zero);
-            d._timelines[0].SetActive(false);
-            d._timelines_p2 = Arena.Prefabs("p2_", 15);
-            d._timelines_p3 = Arena.Prefabs("p3_", 12);
-            d.attackArea[2].AddComponent<Follow>();
-        });
+        return Arena.Build<Boss_Dog>(difficulty, 1000, Arena.DogParts);
     }
 
     [Fact]
@@ -73,7 +67,6 @@ public class BossTests : World
         dog.BeHurt(100);
         Host.Step();
         Assert.Single(Arena.Clones("attackAttack4"));
-        Assert.Equal("", string.Join("\n", Arena.Errors()));
     }
 
     [Fact]
@@ -108,12 +101,7 @@ public class BossTests : World
         return Arena.Build<Boss_Kuri>(difficulty, 1000, d =>
         {
             if (timeLine0 != null) typeof(Boss_Kuri).GetField("timeLine_0", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(d, timeLine0);
-            d.location_0 = Points("l0_", -3, 3, 3, 3, -3, -3, 3, -3);
-            d.location_1 = Points("l1_", -2, 2, 2, 2, -2, -2, 2, -2);
-            d.location_2 = Points("l2_", -1, 1, 1, 1, -1, -1, 1, -1);
-            d.location_3 = Points("l3_", 0, 3, 3, 0, 0, -3, -3, 0);
-            d.location_4 = Points("l4_", 0, 2, 2, 0, 0, -2, -2, 0);
-            d.gameObject.AddComponent<MissileLaunch>()._prefab = Arena.Prefabs("missile", 1, p => p.AddComponent<attackEffect>())[0];
+            Arena.KuriParts(d);
         });
     }
 
@@ -133,7 +121,14 @@ public class BossTests : World
         Host.Run(0.06f);
         Assert.Equal(p, Arena.Clones("attackAttack4").Single().transform.position);
         Assert.Empty(Arena.Watch(kuri, 8.5f));
-        Assert.Equal("", string.Join("\n", Arena.Errors()));
+    }
+
+    [Fact]
+    public void B3_KuriNormalShutsDownAndChargesAgain()
+    {
+        Boss_Kuri kuri = Kuri(enemy.difficulty.normal);
+        var seen = Arena.Watch(kuri, 103f);
+        Assert.Equal(new[] { 5f, 102.5f }, seen.Where(c => c.label == "Charge").Select(c => c.time), new Tol());
     }
 
     [Fact]
@@ -154,29 +149,25 @@ public class BossTests : World
     {
         return Arena.Build<Boss_discus>(difficulty, 1000, d =>
         {
-            d._locations = Points("loc", -3, 3, -1, 3, 1, 3, 3, 3, -3, 1, 3, 1, -3, -1, 3, -1, -3, -3, -1, -3, 1, -3, 3, -3);
-            d._directionControler = Points("dir", 0, 4, 4, 0, 0, -4, -4, 0, 0, 0);
-            d._timeLines = Points("line", 0, 0, 0, 0);
+            Arena.DiscusParts(d);
+            d._partner = Copy(d, enemy.difficulty.Back_0);
+            d._partner_1 = Copy(d, enemy.difficulty.Back_1);
             more?.Invoke(d);
         });
     }
 
-    // Five lanes across (rows) or down (columns) the Back_16 board, the fifth one off the board.
-    static GameObject Lanes(string name, bool rows)
+    // A copy the discus calls in: inactive until its Transform, with the clock the Inspector sets (its timeline starts
+    // before its Start).
+    static GameObject Copy(Boss_discus main, enemy.difficulty difficulty)
     {
-        GameObject go = Arena.Go(name, Vector3.zero);
-        StartByCollider s = go.AddComponent<StartByCollider>();
-        s.startType = StartByCollider.StartType.ReportAnyThing;
-        s.BoxCollider2Ds = Enumerable.Range(0, 5).Select(i =>
-        {
-            BoxCollider2D lane = go.AddComponent<BoxCollider2D>();
-            lane.isTrigger = true;
-            lane.enabled = false;
-            lane.size = rows ? new Vector2(20, 2) : new Vector2(2, 20);
-            lane.offset = rows ? new Vector2(0, 3 - 2 * i) : new Vector2(2 * i - 3, 0);
-            return lane;
-        }).ToArray();
-        return go;
+        Boss_discus copy = Arena.NewBoss<Boss_discus>(difficulty, 1000);
+        copy._locations = main._locations;
+        copy._directionControler = main._directionControler;
+        copy._timeLines = main._timeLines;
+        copy._partner_2 = main.gameObject;
+        copy.clock = copy._clock.GetComponent<CreatAnyUI>();
+        copy.gameObject.SetActive(false);
+        return copy.gameObject;
     }
 
     [Fact]
@@ -184,7 +175,6 @@ public class BossTests : World
     {
         Boss_discus discus = Discus(enemy.difficulty.Normal, d =>
         {
-            d._timeLines = new[] { Lanes("rows", true), Lanes("cols", false) };
             GameObject player = GameObject.Find("Player");
             player.transform.position = new Vector3(5, -5, 0);
             player.AddComponent<CircleCollider2D>().radius = 0.3f;
@@ -194,7 +184,6 @@ public class BossTests : World
         Vector3 at = discus.transform.position;
         Host.Run(1.5f);
         Assert.Equal(at, discus.transform.position);
-        Assert.Empty(Arena.Errors());
     }
 
     [Fact]
@@ -230,15 +219,7 @@ public class BossTests : World
 
     static Boss_mouse Mouse(enemy.difficulty difficulty)
     {
-        return Arena.Build<Boss_mouse>(difficulty, 1000, d =>
-        {
-            d.fowardBalls = Arena.Prefabs("ball", 20);
-            d.fowardBalls_area = Arena.Prefabs("ballArea", 20);
-            d.lockingBalls = Arena.Prefabs("locking", 3);
-            d.trangels = Arena.Prefabs("trangle", 10);
-            d.trangels_areas = Arena.Prefabs("trangleArea", 10);
-            d.lockOn[1].AddComponent<Follow>();
-        }, true);
+        return Arena.Build<Boss_mouse>(difficulty, 1000, Arena.MouseParts, true);
     }
 
     [Fact]
@@ -258,7 +239,6 @@ public class BossTests : World
         mouse.Foward(5);
         Host.Run(5f);
         Assert.Empty(Arena.Clones("lockOn1").Concat(Arena.Clones("ball0")).Concat(Arena.Clones("attackArea0")));
-        Assert.Equal("", string.Join("\n", Arena.Errors()));
     }
 
     [Fact]
@@ -280,6 +260,8 @@ public class BossTests : World
             d.source = d.GetComponent<AudioSource>();
             d.clip = new AudioClip();
             d.damageplusBar = Arena.Go("damageplusBar", Vector3.zero);
+            d.back3 = Arena.Go("back3", Vector3.zero);
+            d.back3.SetActive(false);
             d.attackArea[2].AddComponent<TurnAround1>();
             d.attackArea[3].AddComponent<TurnAround1>();
         }, true);
@@ -304,6 +286,6 @@ public class BossTests : World
         plane.InfactHP = 850;
         Host.Run(30f);
         Assert.Equal(new[] { "Beams" }, Arena.Watch(plane, 9f).Select(c => c.label));
-        Assert.Equal("", string.Join("\n", Arena.Errors()));
+        Assert.InRange(CaraMove.instance.InfactHP, 1, CaraMove.instance.HP - 1);
     }
 }

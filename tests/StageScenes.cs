@@ -50,6 +50,29 @@ public static class Stage
 
     public static void MoveTo(GameObject go, float x, float y) { go.transform.position = new Vector3(x, y, 0); Host.Step(); }
 
+    // The "Candys" board of colour tiles as a scene holds it: a CandysControle over 4x4 Candy tiles, each with its
+    // particles and a ColorChange face.
+    public static CandysControle Candys()
+    {
+        CandysControle ctl = Add<CandysControle>("Candys");
+        ctl.gameObject.AddComponent<AudioSource>();
+        ctl._row = ctl._col = 4;
+        ctl._audioClips = Enumerable.Range(0, 4).Select(i => new AudioClip()).ToArray();
+        ctl.Candys = Enumerable.Range(0, 16).Select(n =>
+        {
+            Candy c = Add<Candy>("tile" + n, n % 4 * 2, -n / 4 * 2, ctl.transform);
+            c._Row = n / 4; c._Col = n % 4;
+            c.gameObject.AddComponent<Animator>();
+            c.gameObject.AddComponent<BoxCollider2D>().enabled = false;
+            c._particleSystem = Enumerable.Range(0, 6).Select(i => Child(c.gameObject, "p" + i).AddComponent<ParticleSystem>()).ToArray();
+            GameObject face = Child(c.gameObject, "face", c.transform.position.x, c.transform.position.y);
+            face.tag = "ColorChange";
+            Zone(face.AddComponent<CircleCollider2D>()).radius = 0.2f;
+            return c.gameObject;
+        }).ToArray();
+        return ctl;
+    }
+
     // A plain enemy (RustyBox, the simplest one) with a solid body, built as a scene object.
     public static RustyBox Foe(string tag, float x, float y = 0, int hp = 1000, string name = null)
     {

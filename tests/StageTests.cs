@@ -118,27 +118,8 @@ public class StageTests : World
     static CandysControle Candies(out Candy[] tiles)
     {
         CandysControle ctl = null;
-        Candy[] made = new Candy[16];
-        Host.Load(() =>
-        {
-            ctl = Add<CandysControle>("Candys");
-            ctl.gameObject.AddComponent<AudioSource>();
-            ctl._row = ctl._col = 4;
-            ctl._audioClips = Enumerable.Range(0, 4).Select(i => new AudioClip()).ToArray();
-            for (int n = 0; n < 16; n++)
-            {
-                Candy c = made[n] = Add<Candy>("tile" + n, n % 4 * 2, -n / 4 * 2, ctl.transform);
-                c._Row = n / 4; c._Col = n % 4;
-                c.gameObject.AddComponent<Animator>();
-                c.gameObject.AddComponent<BoxCollider2D>().enabled = false;
-                c._particleSystem = Enumerable.Range(0, 6).Select(i => Child(c.gameObject, "p" + i).AddComponent<ParticleSystem>()).ToArray();
-                GameObject face = Child(c.gameObject, "face", c.transform.position.x, c.transform.position.y);
-                face.tag = "ColorChange";
-                Zone(face.AddComponent<CircleCollider2D>()).radius = 0.2f;
-            }
-            ctl.Candys = made.Select(c => c.gameObject).ToArray();
-        });
-        tiles = made;
+        Host.Load(() => ctl = Stage.Candys());
+        tiles = ctl.Candys.Select(c => c.GetComponent<Candy>()).ToArray();
         Host.Step();
         return ctl;
     }
