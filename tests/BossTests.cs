@@ -189,15 +189,9 @@ public class BossTests : World
     [Fact]
     public void B4_DiscusCopyPassesItsHpLossToTheMainBody()
     {
-        Boss_discus copy = null;
         Boss_discus main = Discus(enemy.difficulty.Abnormal);
-        Host.Load(() =>
-        {
-            copy = Arena.NewBoss<Boss_discus>(enemy.difficulty.Back_0, 1000);
-            copy._locations = main._locations;
-            copy._partner_2 = main.gameObject;
-            main._partner = copy.gameObject;
-        });
+        Boss_discus copy = main._partner.GetComponent<Boss_discus>();
+        copy.gameObject.SetActive(true);
         Host.Step();
         copy.StartTimeLine();
         copy.BeHurt(60);
