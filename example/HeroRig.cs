@@ -51,9 +51,7 @@ public class HeroRig
 
         GameObject cam = new GameObject("Main Camera") { tag = "MainCamera" };
         Camera = cam.AddComponent<Camera>();
-        Settle = Child("Settle", cam).AddComponent<SettleControle>();
-        Settle.gameObject.SetActive(false);
-        Game.settle = Settle;
+        Game.settle = Settle = BuildSettle(cam);
         GameObject canvas = Child("CanvasCards", cam);
         canvas.AddComponent<Canvas>();
         Buffs = BuffCanvas("CanvasBuffs", canvas);
@@ -141,6 +139,37 @@ public class HeroRig
         GameObject ui = Child("UI", Hero);
         CreatAnyUI any = ui.AddComponent<CreatAnyUI>();
         any.GameObject = new[] { HpBar = HpBarPrefab() };
+    }
+
+    // The results under the camera, off until the stage ends: the four score rows, the 11 rank objects (the reward on
+    // [6]), the EXP bar with its level-up objects and texts, and the "Tips" a reward's mouse-over shows.
+    public static SettleControle BuildSettle(GameObject cam)
+    {
+        GameObject settle = Child("Settle", cam);
+        SettleControle s = settle.AddComponent<SettleControle>();
+        settle.SetActive(false);
+        Child("Tips", settle);
+        settle.AddComponent<HandUp>();
+        settle.AddComponent<AudioSource>();
+        s.texts = Many(4, i =>
+        {
+            Text row = Child("row" + i, settle).AddComponent<Text>();
+            row.gameObject.AddComponent<PointControle>().texts = Many(2, j => Child("text" + j, row.gameObject).AddComponent<Text>());
+            row.gameObject.SetActive(false);
+            return row;
+        });
+        s.evaluates = Many(11, i => Child("rank" + i, settle));
+        foreach (GameObject r in s.evaluates) r.SetActive(false);
+        RewardControle reward = s.evaluates[6].AddComponent<RewardControle>();
+        reward.sprites = Many(17, i => new Sprite { name = "reward" + i });
+        reward.Game = Effect("reward", typeof(Image), typeof(MouseoverReward));
+        Child("amount", reward.Game).AddComponent<Text>();
+        s.slider_exp = Child("expBar", settle).AddComponent<Slider>();
+        s.slider_obs = Many(3, i => Child("levelUp" + i, settle));
+        foreach (GameObject o in s.slider_obs) o.SetActive(false);
+        s.slider_exp_text = Child("expLeft", settle).AddComponent<Text>();
+        s.slider_lv_text = Child("level", settle).AddComponent<Text>();
+        return s;
     }
 
     void BuildCards(GameObject canvas)

@@ -3,6 +3,7 @@
 using System;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.UI;
 
 public class PlayStage
 {
@@ -78,7 +79,7 @@ public class PlayStage
         return go;
     }
 
-    // One line of what the game's own objects hold now.
+    // One line of what the game's own objects hold now; once the results are on, also their rows, reward and level / EXP.
     public string Status()
     {
         int[] hand = Rig.Move.GetAlltheHandCards();
@@ -86,6 +87,11 @@ public class PlayStage
             .Select(i => "card" + hand[i] + "=" + (Rig.Charge._gauges_Infacts[i] > 0 ? Rig.Charge._gauges_Infacts[i] + "/" + Rig.Charge.sliders[i].maxValue : "ready")));
         Vector3 p = Rig.Hero.transform.position;
         string crew = Crew == null ? "defeated" : Crew.InfactHP + "/" + Crew.HP;
-        return string.Format("t={0:0.00} hero ({1:0.00}, {2:0.00}) HP {3}/{4} | {5} | crew HP {6}", Time.time, p.x, p.y, Rig.Move.InfactHP, Rig.Move.HP, cards, crew);
+        string line = string.Format("t={0:0.00} hero ({1:0.00}, {2:0.00}) HP {3}/{4} | {5} | crew HP {6}", Time.time, p.x, p.y, Rig.Move.InfactHP, Rig.Move.HP, cards, crew);
+        SettleControle s = Rig.Settle;
+        if (!s.gameObject.activeSelf) return line;
+        string rows = string.Join(", ", s.texts.Select(t => string.Join(" ", t.GetComponent<PointControle>().texts.Select(x => x.text))));
+        string reward = string.Join(" ", s.evaluates[6].GetComponentsInChildren<Text>().Select(t => t.text));
+        return line + " | results: " + rows + " | reward " + reward + " | level " + s.slider_lv_text.text + ", EXP left " + s.slider_exp_text.text;
     }
 }

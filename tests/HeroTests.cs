@@ -229,7 +229,12 @@ public class HeroTests : World
     [Fact]
     public void H9_HurtHealAndDeath()
     {
+        // As the start goes: first-run data, the title's stats page for a moment, then the stage.
+        TitleScenes.FirstRun();
+        new StatsPage();
+        Restart();
         Hero();
+        Host.Run(12f);
         rig.Move.BeHurt(100);
         Assert.Equal(550, rig.Move.InfactHP);
         Assert.Contains(rig.DamageFly.GetComponentsInChildren<UnityEngine.UI.Text>(), t => t.text == "-100");
@@ -242,6 +247,11 @@ public class HeroTests : World
         Host.Run(1.1f);
         Assert.True(rig.Settle.gameObject.activeSelf);
         Assert.False(rig.Settle._isclear);
+        Host.Run(3.5f);
+        PointControle time = rig.Settle.texts[0].GetComponent<PointControle>();
+        Assert.Equal(new[] { "12", "+0" }, time.texts.Select(t => t.text));
+        Assert.Equal("x36", rig.Settle.evaluates[6].GetComponentInChildren<UnityEngine.UI.Text>().text);
+        Assert.Equal(36, Save.LoadDataPath_IntArray("Savedate_StatesPoints")[7]);
     }
 
     [Fact]

@@ -50,7 +50,7 @@ public class HeroMendTests : World
     public void B2_StatsPanelTablesGiveALevelZeroHeroItsBaseDamageAndSixCritPointsWake()
     {
         TitleScenes.FirstRun();
-        statesControle panel = TitleScenes.Stats();
+        statesControle panel = new StatsPage().States;
         int[] levelZero = TitleScenes.Read("Savedate_StatesForGame");
         panel.TextGetExp(100000);
         for (int i = 0; i < 6; i++) panel.gameObjects[1].GetComponent<statesExpress>().Add();

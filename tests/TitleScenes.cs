@@ -77,30 +77,6 @@ public static class TitleScenes
         return o;
     }
 
-    public static statesControle Stats()
-    {
-        statesControle s = null;
-        Host.Load(() =>
-        {
-            s = Go("states").AddComponent<statesControle>();
-            s.Text = Uis<Text>(4, "text");
-            s.Slider = Ui<Slider>("exp");
-            s.text_ce = Ui<Text>("ce");
-            s.gameObjects = Enumerable.Range(0, 5).Select(i =>
-            {
-                statesExpress row = Ui<statesExpress>("row" + i);
-                row.number = i;
-                row.text = Ui<Text>("value", row.transform);
-                row.slider = Ui<Slider>("bar", row.transform);
-                row.slider.maxValue = 8;
-                row.GameObject = Gos(5, "part", row.transform);
-                row.GameObject[2] = s.gameObject;
-                return row.gameObject;
-            }).ToArray();
-        });
-        return s;
-    }
-
     public static TalentsControle Talents()
     {
         TalentsControle t = null;
@@ -270,7 +246,7 @@ public static class TitleScenes
         {
             Host.Load(() =>
             {
-                Stats = TitleScenes.Stats();
+                Stats = new StatsPage().States;
                 if (hero == null)
                 {
                     CardsCharge charge = Go("cardsCharge").AddComponent<CardsCharge>();
@@ -278,7 +254,7 @@ public static class TitleScenes
                     charge.Slider_2 = Ui<Slider>("transform");
                     charge.go_combo = Go("combo", null, false);
                     charge.go_combo.AddComponent<PointControle>();
-                    Settle = Go("Settle", Camera().transform, false).AddComponent<SettleControle>();
+                    Settle = HeroRig.BuildSettle(Camera());
                     Game = Go("Scripts").AddComponent<GameControle>();
                     Game.settle = Settle;
                 }
@@ -287,29 +263,7 @@ public static class TitleScenes
                     Settle = hero.Settle;
                     Game = hero.Game;
                 }
-                GameObject settle = Settle.gameObject;
-                Go("Tips", settle.transform);
-                settle.AddComponent<HandUp>();
-                settle.AddComponent<AudioSource>();
-                Settle.texts = Enumerable.Range(0, 4).Select(i =>
-                {
-                    Text row = Ui<Text>("row" + i, settle.transform);
-                    row.gameObject.AddComponent<PointControle>().texts = Uis<Text>(2, "text", row.transform);
-                    row.gameObject.SetActive(false);
-                    return row;
-                }).ToArray();
-                Ranks = Gos(11, "rank", settle.transform, false);
-                Settle.evaluates = Ranks;
-                RewardControle reward = Ranks[6].AddComponent<RewardControle>();
-                reward.sprites = Sprites(17);
-                reward.Game = Host.Prefab("reward");
-                reward.Game.AddComponent<Image>();
-                reward.Game.AddComponent<MouseoverReward>();
-                Ui<Text>("amount", reward.Game.transform);
-                Settle.slider_exp = Ui<Slider>("expBar", settle.transform);
-                Settle.slider_obs = Gos(3, "levelUp", settle.transform, false);
-                Settle.slider_exp_text = Ui<Text>("expLeft", settle.transform);
-                Settle.slider_lv_text = Ui<Text>("level", settle.transform);
+                Ranks = Settle.evaluates;
             });
         }
 
