@@ -1,5 +1,6 @@
 // The start: plays the host's part on the stand-in engine. First the game's boot screen (first-run save data), then the
-// title's stats page for a moment (the player's level and EXP, which the stage's results add to), then a stage played from standard input, one step a line: an axis or button name, a value and the seconds to hold it
+// title's stats page for a moment (the player's level and EXP, which the stage's results add to), then a stage played
+// from standard input, one step a line: an axis or button name, a value and the seconds to hold it
 // (e.g. "Horizontal 1 0.5", "Fire1 1 0.1"); after each step one line shows what the game's objects hold.
 using System;
 using System.Globalization;
