@@ -1,5 +1,6 @@
 // The hero's stage as its scene holds it: the save files it reads, the hero "Player" with its attack prefabs, the
-// main camera with the card and buff canvases, the number pools, "Cards", "LockOn", "postProcess" and "Scripts".
+// main camera with the card and buff canvases and the gold counter, the number pools, "Cards", "LockOn", "postProcess"
+// and "Scripts".
 using System;
 using System.IO;
 using System.Linq;
@@ -61,6 +62,8 @@ public class HeroRig
         BuffCanvas("CanvasBuffs_Boss", canvas);
         BuildCards(canvas);
         BuildCharge(canvas);
+        LoadResource gold = Child("gold", canvas).AddComponent<LoadResource>();
+        gold._text = new[] { Child("amount", gold.gameObject).AddComponent<Text>() };
 
         PostProcess = Child("postProcess_1", new GameObject("postProcess"));
         LockOn = new GameObject("LockOn");
