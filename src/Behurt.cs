@@ -58,9 +58,8 @@ public class Behurt : MonoBehaviour
     float i = 1;
     private void CoundDown()
     {
-        // In 3D mode SpriteRenderer is never assigned, so this branch must not run with able set
-        // in that mode.
-        if(able)
+        // In 3D mode SpriteRenderer is never assigned, so this branch runs only in 2D.
+        if(able && type == Type.twoD)
         {
             if(i >= delay)
             {
