@@ -465,8 +465,9 @@ public class Boss : enemy
         yield return new WaitForSeconds(1f);
         clock.SetClocks(2, 2f, "Crash");
         yield return new WaitForSeconds(1f);
-        // Area 10 is placed before Crash turns the boss, so it uses the pre-turn rotation.
-        CreatAttackArea(10, 1f);
+        // Area 10 is placed before Crash turns the boss, so it is rotated 180° to match the
+        // post-turn facing.
+        CreatAttackArea(10, 1f, 180f);
         Crash();
         Crash08();
     }
@@ -500,10 +501,11 @@ public class Boss : enemy
         clock.SetClocks(1, 3f, "Swish");
         CreatAttackArea(1, 3f);
         animator.SetBool("tail30", true);
-        // This Invoke schedules Tail for 3 s from now; the explicit Tail() call below also lands
-        // at 2.5 + 0.5 = 3 s.
+        // This Invoke schedules Tail for 3 s from now and is cancelled at 2.5 s; the explicit
+        // Tail() call below lands at 2.5 + 0.5 = 3 s.
         Invoke("Tail", 3f);
         yield return new WaitForSeconds(2.5f);
+        CancelInvoke("Tail");
         clock.SetClocks(2, 2f, "Crash");
         CreatAttackArea(0, 2f);
         yield return new WaitForSeconds(0.5f);

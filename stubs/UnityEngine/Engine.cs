@@ -250,6 +250,7 @@ namespace UnityEngine
         internal static void StopCoroutine(MonoBehaviour owner, IEnumerator routine) { foreach (Coroutine c in _coroutines.Where(c => c._root == routine)) c._done = true; }
         internal static void StopAll(MonoBehaviour owner) { foreach (Coroutine c in _coroutines.Where(c => c._owner == owner)) c._done = true; }
         internal static void Invoke(MonoBehaviour target, string method, float time) { _invokes.Add((target, method, Time._time + time)); }
+        internal static void CancelInvoke(MonoBehaviour target, string method) { _invokes.RemoveAll(i => i.target == target && i.method == method); }
 
         static bool Ready(Coroutine c)
         {

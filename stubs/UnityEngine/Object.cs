@@ -208,6 +208,7 @@ namespace UnityEngine
         public void StopCoroutine(IEnumerator routine) { Host.StopCoroutine(this, routine); }
         public void StopAllCoroutines() { Host.StopAll(this); }
         public void Invoke(string methodName, float time) { Check(); Host.Invoke(this, methodName, time); }
+        public void CancelInvoke(string methodName) { Host.CancelInvoke(this, methodName); }
     }
 
     public enum Space { World = 0, Self = 1 }
