@@ -2026,6 +2026,7 @@ public class Boss_discus : Boss
             }
             catch{}
         }
+        yield return null;
         // The partners start only after being activated. They then pick their routine from their
         // own _difficulty.
         _partner.GetComponent<Boss_discus>().StartTimeLine();
