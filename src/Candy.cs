@@ -32,6 +32,7 @@ public class Candy : MonoBehaviour
     private GameObject FatherObj;
     private BoxCollider2D boxCollider;
     private bool ableChangeColor;
+    private Coroutine resetChangeColorRoutine;
     public ParticleSystem[] _particleSystem;
     private void Awake()
     {
@@ -125,6 +126,11 @@ public class Candy : MonoBehaviour
     IEnumerator DoAttack()
     {
         ableChangeColor = false;
+        if (resetChangeColorRoutine != null)
+        {
+            StopCoroutine(resetChangeColorRoutine);
+            resetChangeColorRoutine = null;
+        }
         yield return new WaitForSeconds(1);
 
         if (_color == Colors.Blue)
@@ -152,7 +158,7 @@ public class Candy : MonoBehaviour
         if (ableChangeColor)
         {
             ableChangeColor = false;
-            StartCoroutine(ResetChangeColor());
+            resetChangeColorRoutine = StartCoroutine(ResetChangeColor());
 
             switch (_color)
             {
