@@ -5850,21 +5850,22 @@ public class CaraMove : MonoBehaviour
         catch { }
     }
     /// <summary>
-    /// newchance50 holds 50 hits in 100 slots. The index wraps from 99 back to 0, so it is advanced
-    /// only on a hit and cost under 7.
+    /// newchance50 holds 50 hits in 100 slots. The index wraps from 99 back to 0 and is advanced
+    /// on every call.
     /// </summary>
     void DrawFixCost()
     {
-        if (_cost < 7 && newchance50[counta])
+        bool hit = newchance50[counta];
+        if (counta >= 99)
         {
-            if (counta >= 99)
-            {
-                counta = 0;
-            }
-            else
-            {
-                counta++;
-            }
+            counta = 0;
+        }
+        else
+        {
+            counta++;
+        }
+        if (_cost < 7 && hit)
+        {
             BuffFly.SetBuffActive(transform.position, "Cost +1");
             DrawSomeCards(1);
             CheckHandCardCost();
