@@ -78,6 +78,10 @@ public class Conveyorbelt : MonoBehaviour
 
     private void OnTriggerExit2D(Collider2D collision)
     {
+        if (collision.CompareTag("Exploder"))
+        {
+            gameObjects.Remove(collision);
+        }
         // Any of these tags leaving stops the whole belt, even while another stays on it.
         if (collision.CompareTag("Player") || collision.CompareTag("Finish") || collision.CompareTag("Desapair"))
         {
