@@ -134,6 +134,7 @@ public class Crew : enemy
         isTurnAround = false;
         InfactHP = HP;
 
+        _moveSpeed_backup = _moveSpeed;
         ResetAIVariable();
         // Only applies when open is on; otherwise control waits for the long
         // _enableControlCoundDown.
