@@ -40,8 +40,8 @@ public class HPbar : MonoBehaviour
         _HPnow = hp;
         Slider.maxValue = _HP;
         redSlider.maxValue = _HP;
-        redSlider.value = _HPnow / 2;
-        Slider.value = _HPnow / 2;
+        redSlider.value = _HPnow;
+        Slider.value = _HPnow;
         text.text = _HP.ToString();
         // Index 6 picks the seventh of the eight colours (indices 0 to 7).
         copy = _hp_counta = 6;
@@ -110,7 +110,7 @@ public class HPbar : MonoBehaviour
             shanning.Behurt(infacthp);
         }
 
-        imageFill.color = Color.Lerp(colors[0], colors[1], infacthp / _HP);
+        imageFill.color = Color.Lerp(colors[0], colors[1], (float)infacthp / _HP);
     }
 
     /// <summary>
@@ -138,7 +138,7 @@ public class HPbar : MonoBehaviour
     {
         SetColor(infactHp);
         _HPnow = infactHp;
-        Slider.value = _HPnow/2;
+        Slider.value = _HPnow;
         // If the Animator is unassigned, the trigger throws and the text update is skipped as
         // well.
         try

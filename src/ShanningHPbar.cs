@@ -24,8 +24,7 @@ public class ShanningHPbar : MonoBehaviour
             if (counta >= _delay)
             {
                 changeValue = false;
-                // Integer halving; the bar is assumed to use half the given HP as its scale.
-                slider.DOValue(_infactHP / 2, _delay - 0.1f);
+                slider.DOValue(_infactHP, _delay - 0.1f);
             }
             counta += Time.deltaTime;
         }

@@ -104,7 +104,7 @@ public class EnemyTests : World
         Assert.Equal(1000, box._hpbar.Slider.maxValue);
         Assert.Equal(1000, box._hpbar.Slider.value);
         box.BeHurt(100, false);
-        Assert.Equal(450, box._hpbar.Slider.value);
+        Assert.Equal(900, box._hpbar.Slider.value);
         Assert.Equal("900", box._hpbar.text.text);
         Assert.Equal(35000, boss._hpbar.Slider.maxValue);
         Assert.Equal(10000, boss._hpbar.Slider.value);
