@@ -37,6 +37,7 @@ public class LineControle : MonoBehaviour
         lineRenderer.SetPosition(1,boss.position);
         _drawCounta = 0;
         _drawCounta_limit = duration;
+        lineRenderer.enabled = true;
         StartCoroutine(DrawApair());
         ableDraw = true;
     }
