@@ -29,6 +29,7 @@ public class LockingControle : MonoBehaviour
         {
             // Looks up the object named Player, not the tag.
             TargetObj = GameObject.Find("Player");
+            if (TargetObj == null) GetComponent<LockingControle>().enabled = false;
         }
         catch
         {
@@ -42,7 +43,7 @@ public class LockingControle : MonoBehaviour
         {
             case Instatia.Play:
                 GetPlay();
-                ResetArrow();
+                if (TargetObj != null) ResetArrow();
                 break;
         }
     }
