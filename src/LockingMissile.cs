@@ -127,8 +127,8 @@ public class LockingMissile : HomingMissile
                     break;
 
                 case MissileType.JustFollow:
-                    // Needs a target whenever counta reaches 25, since GetSpeed reads its
-                    // position.
+                    // GetSpeed reads the target's position only when a target is set, and
+                    // otherwise keeps the current speed.
                     GetSpeed();
                     if (_moveSpeed > 0)
                     {
@@ -145,7 +145,7 @@ public class LockingMissile : HomingMissile
 
     void GetSpeed()
     {
-        if (counta >= 25)
+        if (counta >= 25 && _targetObj != null)
         {
             // Every 26th step speed becomes twice the distance beyond 3 units. For example,
             // distance 8 gives 10, and inside 3 units it stops, keeping a standoff.
