@@ -25,6 +25,8 @@ public class MoveCamera : MonoBehaviour
         }
         else
         {
+            try { StopCoroutine(coroutine); }catch { }
+            transform.DOKill();
             foreach (GameObject game in cinemachines)
             {
                 game.SetActive(false);

@@ -86,6 +86,8 @@ namespace DG.Tweening
         }
 
         internal static void ResetState() { live.Clear(); }
+
+        internal static int Kill(UnityEngine.Object target) { return live.RemoveAll(tw => tw.target == target); }
     }
 
     static class TweenMath
@@ -106,6 +108,8 @@ namespace DG.Tweening
     public static class ShortcutExtensions
     {
         static TweenerCore<Vector3, Vector3, VectorOptions> V3() { return new TweenerCore<Vector3, Vector3, VectorOptions>(); }
+
+        public static int DOKill(this Component target, bool complete = false) { return TweenRunner.Kill(target); }
 
         public static TweenerCore<Color, Color, ColorOptions> DOColor(this Light target, Color endValue, float duration)
         {
