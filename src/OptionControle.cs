@@ -88,7 +88,7 @@ public class OptionControle : MonoBehaviour
     {
         if (_savePoints[10] - amout < 0)
             return false;
-        _savePoints[10] += amout;
+        _savePoints[10] -= amout;
         SavePoints();
         return true;
     }
@@ -258,7 +258,7 @@ public class OptionControle : MonoBehaviour
         if (_savePoints[11] == 1)
             toggles[4].isOn = true;
         else
-            toggles[5].isOn = true;
+            toggles[4].isOn = false;
     }
     /// <summary>
     /// Windowed sizes, all close to 16:9 (1181x664 is about 1.779). Any other i leaves the
