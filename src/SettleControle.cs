@@ -160,7 +160,8 @@ public class SettleControle : MonoBehaviour
         }
         yield return new WaitForSeconds(0.25f);
         // The stored clear rank is one higher than eva, so 0 never means a clear.
-        ChapterControle.ClearStage(_chapter, (int)_stage, eva + 1);
+        if (isClear)
+            ChapterControle.ClearStage(_chapter, (int)_stage, eva + 1);
         evaluates[6].gameObject.SetActive(true);
         if (isClear)
         {

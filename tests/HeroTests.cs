@@ -252,6 +252,7 @@ public class HeroTests : World
         Assert.Equal(new[] { "12", "+0" }, time.texts.Select(t => t.text));
         Assert.Equal("x36", rig.Settle.evaluates[6].GetComponentInChildren<UnityEngine.UI.Text>().text);
         Assert.Equal(36, Save.LoadDataPath_IntArray("Savedate_StatesPoints")[7]);
+        Assert.False(Save.LoadDataPath_Progress("Savedate_progress").GetChapter_0_0()[(int)rig.Settle._stage]);
     }
 
     [Fact]
