@@ -78,12 +78,18 @@ public class Stairs_points : MonoBehaviour
     public GameObject[] wall_1;
     private void OnTriggerEnter2D(Collider2D collision)
     {
-        SetDistance();
+        if (collision.CompareTag("Player") || collision.CompareTag("Finish") || collision.CompareTag("Desapair"))
+        {
+            SetDistance();
+        }
 
     }
     private void OnTriggerExit2D(Collider2D collision)
     {
-        SetDistance();
+        if (collision.CompareTag("Player") || collision.CompareTag("Finish") || collision.CompareTag("Desapair"))
+        {
+            SetDistance();
+        }
 
     }
     void SetDistance()
