@@ -20,7 +20,10 @@ public class TestControle : MonoBehaviour
     }
     private void Update()
     {
-        CheckKeys();
+        if (CaraMove.instance.controleType == ControleType.Android)
+            CheckKeys_android();
+        else
+            CheckKeys();
     }
     private void CheckKeys()
     {
