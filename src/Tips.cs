@@ -152,10 +152,10 @@ public class Tips : MonoBehaviour
                 break;
 
             case 1:
-                SetText_0(boss_tra, array);
+                SetText_0(boss_sim, array);
                 break;
             case 2:
-                SetText_0(boss_eng, array);
+                SetText_0(boss_sim, array);
                 break;
             default:
                 break;
@@ -170,10 +170,10 @@ public class Tips : MonoBehaviour
                 break;
 
             case 1:
-                SetText_0(boss_tra_atk, array);
+                SetText_0(boss_sim_atk, array);
                 break;
             case 2:
-                SetText_0(boss_eng_atk, array);
+                SetText_0(boss_sim_atk, array);
                 break;
             default:
                 break;
@@ -188,10 +188,10 @@ public class Tips : MonoBehaviour
                 break;
 
             case 1:
-                SetText_0(boss_tra_cover, array);
+                SetText_0(boss_sim_cover, array);
                 break;
             case 2:
-                SetText_0(boss_eng_cover, array);
+                SetText_0(boss_sim_cover, array);
                 break;
             default:
                 break;
@@ -206,10 +206,10 @@ public class Tips : MonoBehaviour
                 break;
 
             case 1:
-                SetText_0(boss_tra_casting, array);
+                SetText_0(boss_sim_casting, array);
                 break;
             case 2:
-                SetText_0(boss_eng_casting, array);
+                SetText_0(boss_sim_casting, array);
                 break;
             default:
                 break;
@@ -952,8 +952,8 @@ public class Tips : MonoBehaviour
         "生命力:<color=#FF6161>7.0++</color>"
     };
     /// <summary>
-    /// Holds no entries, so no index is in range for this language; the same holds for the other
-    /// traditional and english boss tables.
+    /// Holds no entries, so the boss methods show the simplified table for this language; the
+    /// same holds for the other traditional and english boss tables.
     /// </summary>
     string[] boss_tra = new string[]
     {
