@@ -199,7 +199,7 @@ public class cardsBuliding : MonoBehaviour
     public void CreatHandCard(int cardNumber)
     {
         // Adds to the hand only while it is below 16 and stock remains for that card.
-        if (_limitAmout < hand && amouts[cardNumber] > 0)
+        if (cardNumber != 99 && _limitAmout < hand && amouts[cardNumber] > 0)
         {
             AmoutChange(cardNumber, false);
             GameObject card = Instantiate(this.card, _handCardFrame_all.transform);
