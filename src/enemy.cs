@@ -369,7 +369,7 @@ public class enemy : MonoBehaviour
                 // damage to -50 and InfactHP to 1000.
                 if (InfactHP - damage < HP)
                 {
-                    _healFly.SetNumberActive(transform.position, damage);
+                    _healFly?.SetNumberActive(transform.position, damage);
                     InfactHP = InfactHP - damage;
                 }
                 else
@@ -379,7 +379,7 @@ public class enemy : MonoBehaviour
                     // zero.
                     if (InfactHP != HP)
                     {
-                        _healFly.SetNumberActive(transform.position, damage);
+                        _healFly?.SetNumberActive(transform.position, damage);
                     }
 
                     InfactHP = HP;
@@ -523,7 +523,7 @@ public class enemy : MonoBehaviour
                 {
                     if (showNumber)
                     {
-                        _healFly.SetNumberActive(transform.position, damage);
+                        _healFly?.SetNumberActive(transform.position, damage);
 
                     }
 
@@ -536,7 +536,7 @@ public class enemy : MonoBehaviour
                     {
                         if (InfactHP != HP)
                         {
-                            _healFly.SetNumberActive(transform.position, damage);
+                            _healFly?.SetNumberActive(transform.position, damage);
                         }
                     }
 
