@@ -25,6 +25,7 @@ public class shake : MonoBehaviour
         _speed_Backup = _speed;
         // The extra 1 keeps the speed at about 1 when the slow-down phase ends instead of at 0.
         _speed += 1;
+        GetVector(FlyType);
     }
     void Update()
     {
