@@ -87,18 +87,18 @@ public class statesControle : MonoBehaviour
     {
         try
         {
-            LoadStatesPoint();
+            levelS = Save.LoadDataPath_IntArray("Savedate_StatesPoints");
             Debug.Log("Loaded all points");
         }
         catch
         {
-            // Any failure in loading, including a missing file or a short array, rebuilds zeroed
-            // points and saves them.
+            // A failure to read the points file rebuilds zeroed points and saves them.
             ResetStatesPoint();
             SaveStatesPoint();
             Debug.Log("created new points");
-            LoadStatesPoint();
         }
+        ResetPoints();
+        Ce();
     }
 
     private void LoadLevelStates_All()
