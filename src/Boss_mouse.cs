@@ -86,8 +86,7 @@ public class Boss_mouse : Boss
 		yield return new WaitForSeconds(4f);
 		this.BreakOut(1);
 		yield return new WaitForSeconds(3.75f);
-		int num = road3;
-		switch (num)
+		switch (road3)
 		{
 		case 0:
 			this.Lines(0);
@@ -109,8 +108,7 @@ public class Boss_mouse : Boss
 		yield return new WaitForSeconds(1f);
 		// Second wave of lines uses the partner of the first one (0↔1, 2↔3), so the two waves come
 		// from paired lanes.
-		num = road3;
-		switch (num)
+		switch (road3)
 		{
 		case 0:
 			this.Lines(1);
@@ -126,8 +124,7 @@ public class Boss_mouse : Boss
 			break;
 		}
 		yield return new WaitForSeconds(5f);
-		num = road3;
-		switch (num)
+		switch (road3)
 		{
 		case 0:
 			// backs_16 is filled from the children of "Back_16" in hierarchy order, so it must
@@ -145,8 +142,7 @@ public class Boss_mouse : Boss
 			break;
 		}
 		yield return new WaitForSeconds(5f);
-		num = road3;
-		switch (num)
+		switch (road3)
 		{
 		case 0:
 			base.StartCoroutine(this.lockingballs(this.backs_16[15]));
@@ -162,8 +158,7 @@ public class Boss_mouse : Boss
 			break;
 		}
 		yield return new WaitForSeconds(5f);
-		num = road;
-		switch (num)
+		switch (road)
 		{
 		case 0:
 			base.StartCoroutine(this.fowardbalss(enemy.Direction.right));
@@ -174,12 +169,10 @@ public class Boss_mouse : Boss
 		}
 		// The locking balls are tied to road, the same choice as the forward volley just above, so
 		// each combination pairs one volley side with a fixed group of spawn points.
-		num = road;
-		switch (num)
+		switch (road)
 		{
 		case 0:
-			num = road2;
-			switch (num)
+			switch (road2)
 			{
 			case 0:
 				base.StartCoroutine(this.lockingballs(this.backs_16[0]));
@@ -190,8 +183,7 @@ public class Boss_mouse : Boss
 			}
 			break;
 		case 1:
-			num = road2;
-			switch (num)
+			switch (road2)
 			{
 			case 0:
 				base.StartCoroutine(this.lockingballs(this.backs_16[12]));
@@ -203,8 +195,7 @@ public class Boss_mouse : Boss
 			break;
 		}
 		yield return new WaitForSeconds(5f);
-		num = road;
-		switch (num)
+		switch (road)
 		{
 		case 0:
 			base.StartCoroutine(this.fowardbalss(enemy.Direction.left));
@@ -213,12 +204,10 @@ public class Boss_mouse : Boss
 			base.StartCoroutine(this.fowardbalss(enemy.Direction.right));
 			break;
 		}
-		num = road;
-		switch (num)
+		switch (road)
 		{
 		case 0:
-			num = road2;
-			switch (num)
+			switch (road2)
 			{
 			case 0:
 				base.StartCoroutine(this.lockingballs(this.backs_16[15]));
@@ -229,8 +218,7 @@ public class Boss_mouse : Boss
 			}
 			break;
 		case 1:
-			num = road2;
-			switch (num)
+			switch (road2)
 			{
 			case 0:
 				base.StartCoroutine(this.lockingballs(this.backs_16[3]));
@@ -242,8 +230,7 @@ public class Boss_mouse : Boss
 			break;
 		}
 		yield return new WaitForSeconds(5f);
-		num = road;
-		switch (num)
+		switch (road)
 		{
 		case 0:
 			base.StartCoroutine(this.fowardbalss(enemy.Direction.right));
@@ -259,8 +246,7 @@ public class Boss_mouse : Boss
 		// it. A fresh enumerator is built on every call.
 		this.LineChange(this.Hp_Limit_0, this.hard_0());
 		yield return new WaitForSeconds(0.25f);
-		num = road2;
-		switch (num)
+		switch (road2)
 		{
 		case 0:
 			this.Trangles(6, true);
@@ -270,12 +256,10 @@ public class Boss_mouse : Boss
 			break;
 		}
 		yield return new WaitForSeconds(4f);
-		num = road2;
-		switch (num)
+		switch (road2)
 		{
 		case 0:
-			num = road;
-			switch (num)
+			switch (road)
 			{
 			case 0:
 				base.StartCoroutine(this.lockingballs(this.backs_16[15]));
@@ -286,8 +270,7 @@ public class Boss_mouse : Boss
 			}
 			break;
 		case 1:
-			num = road;
-			switch (num)
+			switch (road)
 			{
 			case 0:
 				base.StartCoroutine(this.lockingballs(this.backs_16[3]));
@@ -299,8 +282,7 @@ public class Boss_mouse : Boss
 			break;
 		}
 		yield return new WaitForSeconds(2f);
-		num = road2;
-		switch (num)
+		switch (road2)
 		{
 		case 0:
 			base.StartCoroutine(this.fowardbalss(enemy.Direction.left));
@@ -310,12 +292,10 @@ public class Boss_mouse : Boss
 			break;
 		}
 		yield return new WaitForSeconds(4f);
-		num = road2;
-		switch (num)
+		switch (road2)
 		{
 		case 0:
-			num = road;
-			switch (num)
+			switch (road)
 			{
 			case 0:
 				base.StartCoroutine(this.lockingballs(this.backs_16[0]));
@@ -326,8 +306,7 @@ public class Boss_mouse : Boss
 			}
 			break;
 		case 1:
-			num = road;
-			switch (num)
+			switch (road)
 			{
 			case 0:
 				base.StartCoroutine(this.lockingballs(this.backs_16[12]));
@@ -339,8 +318,7 @@ public class Boss_mouse : Boss
 			break;
 		}
 		yield return new WaitForSeconds(2f);
-		num = road2;
-		switch (num)
+		switch (road2)
 		{
 		case 0:
 			base.StartCoroutine(this.fowardbalss(enemy.Direction.right));
@@ -350,8 +328,7 @@ public class Boss_mouse : Boss
 			break;
 		}
 		yield return new WaitForSeconds(2f);
-		num = road2;
-		switch (num)
+		switch (road2)
 		{
 		case 0:
 			this.Trangles(6, false);
@@ -363,8 +340,7 @@ public class Boss_mouse : Boss
 		yield return new WaitForSeconds(11f);
 		this.LineChange(this.Hp_Limit_0, this.hard_0());
 		yield return new WaitForSeconds(0.25f);
-		num = road3;
-		switch (num)
+		switch (road3)
 		{
 		case 0:
 			this.Lines(2);
@@ -400,8 +376,7 @@ public class Boss_mouse : Boss
 		int road2 = this._rand.Next(2);
 		int road3 = this._rand.Next(4);
 		this._rand.Next(4);
-		int num = road2;
-		switch (num)
+		switch (road2)
 		{
 		case 0:
 			this.Trangles(10, true);
@@ -426,8 +401,7 @@ public class Boss_mouse : Boss
 		// The follow-up mud strike drops three of the four back_9 points used at the start of this
 		// phase. Which one is left out depends on road3.
 		base.StartCoroutine(this.mudballs());
-		num = road3;
-		switch (num)
+		switch (road3)
 		{
 		case 0:
 			base.StartCoroutine(this.mudballs(this.back_9[2]));
@@ -453,8 +427,7 @@ public class Boss_mouse : Boss
 		// The two waits add up to a 5.25 s pause.
 		yield return new WaitForSeconds(0.75f);
 		yield return new WaitForSeconds(4.5f);
-		num = road3;
-		switch (num)
+		switch (road3)
 		{
 		case 0:
 			this.Lines(1);
@@ -470,8 +443,7 @@ public class Boss_mouse : Boss
 			break;
 		}
 		yield return new WaitForSeconds(5f);
-		num = road;
-		switch (num)
+		switch (road)
 		{
 		case 0:
 			base.StartCoroutine(this.fowardbalss(enemy.Direction.right));
@@ -480,8 +452,7 @@ public class Boss_mouse : Boss
 			base.StartCoroutine(this.fowardbalss(enemy.Direction.left));
 			break;
 		}
-		num = road;
-		switch (num)
+		switch (road)
 		{
 		case 0:
 			base.StartCoroutine(this.lockingballs(this.backs_16[0]));
@@ -493,8 +464,7 @@ public class Boss_mouse : Boss
 			break;
 		}
 		yield return new WaitForSeconds(5f);
-		num = road;
-		switch (num)
+		switch (road)
 		{
 		case 0:
 			base.StartCoroutine(this.fowardbalss(enemy.Direction.left));
@@ -503,8 +473,7 @@ public class Boss_mouse : Boss
 			base.StartCoroutine(this.fowardbalss(enemy.Direction.right));
 			break;
 		}
-		num = road;
-		switch (num)
+		switch (road)
 		{
 		case 0:
 			base.StartCoroutine(this.lockingballs(this.backs_16[12]));
@@ -518,8 +487,7 @@ public class Boss_mouse : Boss
 		yield return new WaitForSeconds(5f);
 		this.LineChange(this.Hp_Limit_1, this.hard_1());
 		yield return new WaitForSeconds(0.25f);
-		num = road;
-		switch (num)
+		switch (road)
 		{
 		case 0:
 			base.StartCoroutine(this.fowardbalss(enemy.Direction.right));
@@ -553,8 +521,7 @@ public class Boss_mouse : Boss
 			// also covers the first volleys fired while it is underground.
 			this.Disapair();
 			yield return new WaitForSeconds(6f);
-			int num = road;
-			switch (num)
+			switch (road)
 			{
 			case 0:
 				base.StartCoroutine(this.fowardbalss(enemy.Direction.down));
@@ -576,8 +543,7 @@ public class Boss_mouse : Boss
 				break;
 			}
 			yield return new WaitForSeconds(1.5f);
-			num = road3;
-			switch (num)
+			switch (road3)
 			{
 			case 0:
 				base.StartCoroutine(this.mudballs(this.back_9[0]));
@@ -600,8 +566,7 @@ public class Boss_mouse : Boss
 				base.StartCoroutine(this.mudballs(this.back_9[6]));
 				break;
 			}
-			num = road;
-			switch (num)
+			switch (road)
 			{
 			case 0:
 				base.StartCoroutine(this.fowardbalss(enemy.Direction.down));
@@ -623,8 +588,7 @@ public class Boss_mouse : Boss
 				break;
 			}
 			yield return new WaitForSeconds(0.75f);
-			num = road3;
-			switch (num)
+			switch (road3)
 			{
 			case 0:
 				this.Lines(2);
@@ -644,8 +608,7 @@ public class Boss_mouse : Boss
 				break;
 			}
 			yield return new WaitForSeconds(0.75f);
-			num = road;
-			switch (num)
+			switch (road)
 			{
 			case 0:
 				base.StartCoroutine(this.fowardbalss(enemy.Direction.down));
@@ -691,8 +654,7 @@ public class Boss_mouse : Boss
 			base.StartCoroutine(this.mudballs(this.back_9[6]));
 			base.StartCoroutine(this.mudballs(this.back_9[8]));
 			yield return new WaitForSeconds(2f);
-			num = road2;
-			switch (num)
+			switch (road2)
 			{
 			case 0:
 				this.Trangles(6, true);
@@ -714,8 +676,7 @@ public class Boss_mouse : Boss
 			yield return new WaitForSeconds(5f);
 			base.StartCoroutine(this.mudballs());
 			yield return new WaitForSeconds(2.5f);
-			num = road2;
-			switch (num)
+			switch (road2)
 			{
 			case 0:
 				this.Trangles(6, false);
@@ -733,8 +694,7 @@ public class Boss_mouse : Boss
 			base.StartCoroutine(this.fowardbalss(enemy.Direction.down));
 			base.StartCoroutine(this.fowardbalss(enemy.Direction.up));
 			yield return new WaitForSeconds(7f);
-			num = road2;
-			switch (num)
+			switch (road2)
 			{
 			case 0:
 				this.Trangles(10, true);
@@ -749,8 +709,7 @@ public class Boss_mouse : Boss
 			yield return new WaitForSeconds(10f);
 			base.StartCoroutine(this.aroundbalss_1(1));
 			yield return new WaitForSeconds(4.5f);
-			num = road3;
-			switch (num)
+			switch (road3)
 			{
 			case 0:
 				this.Lines(0);
@@ -766,8 +725,7 @@ public class Boss_mouse : Boss
 				break;
 			}
 			yield return new WaitForSeconds(1.5f);
-			num = road3;
-			switch (num)
+			switch (road3)
 			{
 			case 0:
 				this.Lines(1);
@@ -783,8 +741,7 @@ public class Boss_mouse : Boss
 				break;
 			}
 			yield return new WaitForSeconds(8f);
-			num = road3;
-			switch (num)
+			switch (road3)
 			{
 			case 0:
 				base.StartCoroutine(this.mudballs(this.back_9[6]));
@@ -812,8 +769,7 @@ public class Boss_mouse : Boss
 			yield return new WaitForSeconds(9f);
 			this.Test_explo();
 			yield return new WaitForSeconds(1.5f);
-			num = road2;
-			switch (num)
+			switch (road2)
 			{
 			case 0:
 				base.StartCoroutine(this.fowardbalss_gradually(enemy.Direction.right));
@@ -831,8 +787,7 @@ public class Boss_mouse : Boss
 				break;
 			}
 			yield return new WaitForSeconds(9f);
-			num = road2;
-			switch (num)
+			switch (road2)
 			{
 			case 0:
 				this.Trangles(10, false);
@@ -854,8 +809,7 @@ public class Boss_mouse : Boss
 			yield return new WaitForSeconds(11f);
 			base.StartCoroutine(this.aroundbalss_1(0));
 			yield return new WaitForSeconds(3.5f);
-			num = road4;
-			switch (num)
+			switch (road4)
 			{
 			case 0:
 				base.StartCoroutine(this.mudballs(this.back_9[6]));
@@ -885,8 +839,7 @@ public class Boss_mouse : Boss
 			yield return new WaitForSeconds(6f);
 			// GetPlayerArea is expected to return 1 to 4. Any other value fires no triangles in
 			// this step.
-			num = this.playerCara.GetPlayerArea();
-			switch (num)
+			switch (this.playerCara.GetPlayerArea())
 			{
 			case 1:
 				this.Trangles(10, false);
@@ -914,8 +867,7 @@ public class Boss_mouse : Boss
 			base.StartCoroutine(this.mudballs(this.back_9[6]));
 			base.StartCoroutine(this.mudballs(this.back_9[8]));
 			yield return new WaitForSeconds(1.5f);
-			num = road3;
-			switch (num)
+			switch (road3)
 			{
 			case 0:
 				base.StartCoroutine(this.fowardbalss(enemy.Direction.left));
@@ -1003,8 +955,7 @@ public class Boss_mouse : Boss
 			base.StartCoroutine(this.mudballs(this.back_9[8]));
 			yield return new WaitForSeconds(2.5f);
 			// road comes from Next(2) and is only ever flipped between 0 and 1.
-			num = road;
-			switch (num)
+			switch (road)
 			{
 			case 0:
 				base.StartCoroutine(this.fowardbalss(enemy.Direction.down));
@@ -1127,8 +1078,7 @@ public class Boss_mouse : Boss
 		base.StartCoroutine(this.mudballs(this.back_9[6]));
 		base.StartCoroutine(this.mudballs(this.back_9[8]));
 		yield return new WaitForSeconds(1.5f);
-		int num = road3;
-		switch (num)
+		switch (road3)
 		{
 		case 0:
 			base.StartCoroutine(this.fowardbalss(enemy.Direction.left));
@@ -1215,8 +1165,7 @@ public class Boss_mouse : Boss
 		base.StartCoroutine(this.mudballs(this.back_9[6]));
 		base.StartCoroutine(this.mudballs(this.back_9[8]));
 		yield return new WaitForSeconds(2.5f);
-		num = road;
-		switch (num)
+		switch (road)
 		{
 		case 0:
 			base.StartCoroutine(this.fowardbalss(enemy.Direction.down));
