@@ -6,7 +6,7 @@ using Xunit;
 public class MendTests : World
 {
     [Fact]
-    public void B5_OneReturnPressClicksOnce()
+    public void OneReturnPressClicksOnce()
     {
         int clicks = 0;
         Host.Load(() =>
@@ -26,7 +26,7 @@ public class MendTests : World
     }
 
     [Fact]
-    public void B6_ComboPageFirstThenClearingALateStageKeepsItsRating()
+    public void ComboPageFirstThenClearingALateStageKeepsItsRating()
     {
         new GameObject("Save").AddComponent<Save>().Do();
         Host.Load(() =>
@@ -47,7 +47,7 @@ public class MendTests : World
 public class HeroMendTests : World
 {
     [Fact]
-    public void B2_StatsPanelTablesGiveALevelZeroHeroItsBaseDamageAndSixCritPointsWake()
+    public void StatsPanelTablesGiveALevelZeroHeroItsBaseDamageAndSixCritPointsWake()
     {
         TitleScenes.FirstRun();
         statesControle panel = new StatsPage().States;
@@ -69,7 +69,7 @@ public class HeroMendTests : World
     }
 
     [Fact]
-    public void B4_AHitOnTheHeroMovesItsHpBar()
+    public void AHitOnTheHeroMovesItsHpBar()
     {
         HeroRig rig = new HeroRig();
         Host.Run(1.5f);
@@ -86,7 +86,7 @@ public class HeroMendTests : World
 public class EnemyMendTests : World
 {
     [Fact]
-    public void B1_APlayerHitOnACrewCountsTheComboAndCardCooldowns()
+    public void APlayerHitOnACrewCountsTheComboAndCardCooldowns()
     {
         Crew crew = EnemyScenes.Loaded(() => EnemyScenes.CrewAt(3, 0), true);
         attackEffect slash = EnemyScenes.Hitbox<attackEffect>("slash", "Damage_Player");
@@ -101,7 +101,7 @@ public class EnemyMendTests : World
     }
 
     [Fact]
-    public void B3_AKillingBlowStartsTheDeathClipAndNeedsNoAnimator()
+    public void AKillingBlowStartsTheDeathClipAndNeedsNoAnimator()
     {
         RustyBox[] boxes = EnemyScenes.Loaded(() => new[] { EnemyScenes.Enemy<RustyBox>("Crew", 100), EnemyScenes.Enemy<RustyBox>("Crew", 100, 5) });
         Object.Destroy(boxes[1].GetComponent<Animator>());
