@@ -15,17 +15,16 @@ public class MoveCamera : MonoBehaviour
     }
     public void MoveCameraToward(Vector3 taget, float duration,int cinemachi = 99)
     {
+        // Stops any earlier pending switch so an older call cannot turn on its camera later.
+        try { StopCoroutine(coroutine); }catch { }
         // 99 means no virtual camera: all are switched off and this camera tweens to the target
         // directly.
         if(cinemachi != 99)
         {
-            // Stops any earlier pending switch so an older call cannot turn on its camera later.
-            try { StopCoroutine(coroutine); }catch { }
             coroutine = StartCoroutine(movecamera(duration, cinemachi));
         }
         else
         {
-            try { StopCoroutine(coroutine); }catch { }
             transform.DOKill();
             foreach (GameObject game in cinemachines)
             {
