@@ -16,8 +16,8 @@ public class OptionControle : MonoBehaviour
     public static OptionControle instance;
     /// <summary>
     /// Index use in this class: 0 is music volume, 1 is effect volume, 2/5/6/11/12/13 are flags
-    /// stored as 1 or 0, and 10 feeds the fourth toggle and SetGold. Open needs at least 14
-    /// entries.
+    /// stored as 1 or 0, 10 feeds the fourth toggle and 14 is the gold that SetGold spends. Open
+    /// needs at least 14 entries.
     /// </summary>
     public int[] _savePoints;
     private bool savecounta;
@@ -86,9 +86,9 @@ public class OptionControle : MonoBehaviour
     }
     public bool SetGold(int amout)
     {
-        if (_savePoints[10] - amout < 0)
+        if (_savePoints[14] - amout < 0)
             return false;
-        _savePoints[10] -= amout;
+        _savePoints[14] -= amout;
         SavePoints();
         return true;
     }
