@@ -79,7 +79,7 @@ public class HPbar : MonoBehaviour
         }
         // Example: infacthp 80000 with a 35000 limit gives 2 full layers. The back image shows
         // colors[1], the fill shows colors[2], and the slider shows the 10000 remainder.
-        copy =_hp_counta = infacthp / _hpLimit;
+        copy =_hp_counta = (infacthp - 1) / _hpLimit;
         Debug.Log("hp=" + _HP + ",_HPnow_limit=" + _HPnow + ",_HPnow_limit=" + _hp_counta);
         // On the last layer there is nothing underneath, so the back image is hidden.
         if (_hp_counta==0)
@@ -92,7 +92,7 @@ public class HPbar : MonoBehaviour
             imageBack.enabled = true;
         }
         imageFill.color = colors[_hp_counta];
-        redSlider.value = Slider.value = _HPnow = infacthp % _hpLimit;
+        redSlider.value = Slider.value = _HPnow = infacthp - _hp_counta * _hpLimit;
         SetColor(infacthp);
 
     }

@@ -110,6 +110,8 @@ public class EnemyTests : World
         Assert.Equal(10000, boss._hpbar.Slider.value);
         boss.BeHurt(100, false);
         Assert.Equal("79900", boss._hpbar.text.text);
+        boss._hpbar.RsetBossHpBar(70000, 70000);
+        Assert.Equal(35000, boss._hpbar.Slider.value);
     }
 
     [Fact]
